@@ -1,0 +1,44 @@
+using UnityEngine;
+
+public class Main_boss_sphere : MonoBehaviour
+{
+	public float ex1;
+	public float ey1;
+	Vector3 newPosition;
+
+	void Start () 
+	{
+		ex1 = Random.Range(-0.1f*Enemy_sphere.glspeed*2, 0.1f*Enemy_sphere.glspeed*2);
+		ey1 = Random.Range(-0.1f*Enemy_sphere.glspeed*2, 0.1f*Enemy_sphere.glspeed*2);
+	}
+
+	void Update () 
+	{		
+		if(transform.position.x < -8)
+		{
+			ex1 = Random.Range(0.01f*Enemy_sphere.glspeed*2, 0.1f*Enemy_sphere.glspeed*2);
+		}
+		
+		if(transform.position.x > 8)
+		{
+			ex1 = Random.Range(-0.01f*Enemy_sphere.glspeed*2, -0.1f*Enemy_sphere.glspeed*2);
+		}
+		
+		if(transform.position.y < -4.5f)
+		{
+			ey1 = Random.Range(0.01f*Enemy_sphere.glspeed*2, 0.1f*Enemy_sphere.glspeed*2);
+		}
+		
+		if(transform.position.y > 4.5f)
+		{
+			ey1 = Random.Range(-0.01f*Enemy_sphere.glspeed*2, -0.1f*Enemy_sphere.glspeed*2);
+		}
+		
+		transform.position = new Vector3(Mathf.Clamp(transform.
+		                                             position.x, -8,8),Mathf.
+		                                 Clamp(transform.position.y, -4.5f,4.5f), transform.
+		                                 position.z); 
+		
+		transform.Translate (new Vector3(ex1, ey1, 0)*Time.deltaTime*100);
+	}
+}

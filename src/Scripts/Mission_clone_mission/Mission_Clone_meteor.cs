@@ -1,0 +1,118 @@
+using System;
+
+
+using UnityEngine;
+using System.Collections;
+
+public class Mission_Clone_meteor : MonoBehaviour {
+
+	public GameObject addmeteor;
+	public GameObject addboss;
+	public GameObject addshadow;
+	
+	public GameObject addmain_boss;
+	
+	private int y;
+	private int b;
+	
+	private int s;
+	private int m;
+	public float ds;
+	
+	
+	public static int sum_enemy;
+	
+	// Use this for initialization
+	void Start () {
+		
+		s = 0;
+		while(s < Mission_Main_camera.gllvl_mission/5){
+			StartCoroutine(delay_shadow());
+			s++;
+		}
+		
+		b = 0;
+		while(b<Mission_Main_camera.gllvl_mission/3){
+			StartCoroutine(delay_boss());
+			b++;
+			
+		}
+		
+		m = 0;
+		while(m<Mission_Main_camera.gllvl_mission/50){
+			StartCoroutine(delay_main_boss());
+			m++;
+		}
+		
+		y=0;
+		while(y<Mission_Main_camera.gllvl_mission - b - s - m){
+		StartCoroutine(delay_meteor());
+		
+		
+		
+		y++;
+		}
+		
+		sum_enemy = y + b + s + m;
+	
+	}
+
+	// Update is called once per frame
+	void Update () {
+	
+		
+	
+	}
+	
+	IEnumerator delay_shadow(){
+		
+		ds = UnityEngine.Random.Range(0.1f,0.7f);
+		
+		yield return new WaitForSeconds(ds);
+		
+			GameObject shadow = Instantiate(addshadow,
+			this.gameObject.transform.position, // position to instantiate
+			Quaternion.identity //rotate
+		) as GameObject;	
+		
+	}
+	
+	IEnumerator delay_boss(){
+		
+		ds = UnityEngine.Random.Range(0.1f,0.7f);
+		
+		yield return new WaitForSeconds(ds);
+		
+			GameObject boss = Instantiate(addboss,
+			this.gameObject.transform.position, // position to instantiate
+			Quaternion.identity //rotate
+		) as GameObject;	
+		
+	}
+	
+	IEnumerator delay_main_boss(){
+		
+		ds = UnityEngine.Random.Range(0.1f,0.7f);
+		
+		yield return new WaitForSeconds(ds);
+		
+			GameObject main_boss = Instantiate(addmain_boss,
+			new Vector3(0,0,1), // position to instantiate
+			Quaternion.identity //rotate
+		) as GameObject;	
+		
+	}
+	
+	IEnumerator delay_meteor(){
+		
+		ds = UnityEngine.Random.Range(0.1f,0.7f);
+		
+		yield return new WaitForSeconds(ds);
+		
+			GameObject meteor = Instantiate(addmeteor,
+			this.gameObject.transform.position, // position to instantiate
+			Quaternion.identity //rotate
+		) as GameObject;	
+		
+	}
+}
