@@ -53,15 +53,15 @@ public abstract class GameTest : IDisposable
 		for (int i = 0; i < 100 && GameObject.Find(name); i++) Tap(GameObject.Find(name));
 	}
 
-	// Taps the enemies of a 49-enemy level, with that "allscores" saved, until the bonus shows.
+	// Taps the enemies of a 49-enemy level, bosses first, with that "allscores" saved, until the bonus shows or none is left.
 	protected static GameObject PlayUntil(string bonus, int allscores)
 	{
 		PlayerPrefs.SetInt("allscores", allscores);
 		Main_camera_script.gllvl = 49;
 		Host.Start("trans");
 		Host.Wait(1);
-		for (int i = 0; i < 200 && !GameObject.Find(bonus); i++)
-			Tap(GameObject.Find(new[] { "Boss_enemy(Clone)", "Enemy(Clone)", "Shadow_enemy(Clone)" }.First(n => GameObject.Find(n))));
+		for (int i = 0; i < 200 && !GameObject.Find(bonus) && All("Boss_enemy(Clone)", "Enemy(Clone)", "Shadow_enemy(Clone)").Any(); i++)
+			Tap(All("Boss_enemy(Clone)", "Enemy(Clone)", "Shadow_enemy(Clone)").OrderBy(o => !o.name.StartsWith("Boss")).First());
 		return GameObject.Find(bonus);
 	}
 
