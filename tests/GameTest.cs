@@ -60,8 +60,10 @@ public abstract class GameTest : IDisposable
 		Main_camera_script.gllvl = 49;
 		Host.Start("trans");
 		Host.Wait(1);
-		for (int i = 0; i < 200 && !GameObject.Find(bonus) && All("Boss_enemy(Clone)", "Enemy(Clone)", "Shadow_enemy(Clone)").Any(); i++)
-			Tap(All("Boss_enemy(Clone)", "Enemy(Clone)", "Shadow_enemy(Clone)").OrderBy(o => !o.name.StartsWith("Boss")).First());
+		GameObject enemy;
+		for (int i = 0; i < 200 && !GameObject.Find(bonus)
+			&& (enemy = All("Boss_enemy(Clone)", "Enemy(Clone)", "Shadow_enemy(Clone)").OrderBy(o => !o.name.StartsWith("Boss")).FirstOrDefault()); i++)
+			Tap(enemy);
 		return GameObject.Find(bonus);
 	}
 

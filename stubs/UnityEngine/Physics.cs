@@ -89,10 +89,11 @@ namespace UnityEngine
 		public static RaycastHit[] SphereCastAll(Vector3 origin, float radius, Vector3 direction)
 		{
 			List<RaycastHit> hits = new List<RaycastHit>();
+			Vector3 along = direction.normalized;
 			foreach (Collider c in Colliders())
 			{
-				if (c.Enter(origin, direction.normalized, radius, out float d))
-					hits.Add(new RaycastHit { collider = c, point = origin + direction.normalized * d, distance = d });
+				if (c.Enter(origin, along, radius, out float d))
+					hits.Add(new RaycastHit { collider = c, point = origin + along * d, distance = d });
 			}
 			return hits.ToArray();
 		}
