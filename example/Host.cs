@@ -1,6 +1,7 @@
 // The host's part of a game's run, shared with the tests: it starts the game at a scene, steps the frames,
 // taps, drags and reads what is on screen.
 using System;
+using System.Globalization;
 using System.Linq;
 using System.Text;
 using UnityEngine;
@@ -52,15 +53,22 @@ public static class Host
 
 	public static string[] Labels() => GUI.drawn.Where(d => d.text != null).Select(d => d.text).ToArray();
 
-	// The scene's name, the last frame's labels, and each tappable object with its screen point.
+	// The scene's name, the last frame's labels at their top-left corner, and each tappable object with its screen
+	// point, its texture and its alpha where it isn't 1; all points from the bottom-left, as click X Y takes them.
 	public static string View()
 	{
 		StringBuilder view = new StringBuilder("scene " + Application.loadedLevelName + "\n");
-		foreach (string label in Labels()) view.Append("label " + label + "\n");
+		foreach (var (text, _, position) in GUI.drawn.Where(d => d.text != null))
+			view.Append($"label {position.x:0} {Screen.height - position.y:0} {text}\n");
 		foreach (GameObject o in Engine.objects.Where(o => o.activeInHierarchy && o.GetComponent<Collider>()))
 		{
 			Vector3 point = ScreenPoint(o);
-			view.Append($"object {o.name} {point.x:0} {point.y:0}\n");
+			view.Append($"object {o.name} {point.x:0} {point.y:0}");
+			Renderer renderer = o.GetComponent<Renderer>();
+			if (renderer && renderer.material.mainTexture) view.Append(" texture " + renderer.material.mainTexture.name);
+			if (renderer && renderer.material.color.a != 1)
+				view.Append(" alpha " + renderer.material.color.a.ToString("0.00", CultureInfo.InvariantCulture));
+			view.Append("\n");
 		}
 		return view.ToString();
 	}

@@ -20,11 +20,11 @@ while ((line = Console.ReadLine()) != null)
 		case "click":
 			if (!Host.Click(rest)) Console.WriteLine("no object " + rest);
 			break;
-		case "wait":
-			Host.Wait(float.Parse(rest, CultureInfo.InvariantCulture));
+		case "wait" when float.TryParse(rest, CultureInfo.InvariantCulture, out float seconds):
+			Host.Wait(seconds);
 			break;
-		case "drag":
-			Host.Drag(float.Parse(rest, CultureInfo.InvariantCulture));
+		case "drag" when float.TryParse(rest, CultureInfo.InvariantCulture, out float dy):
+			Host.Drag(dy);
 			break;
 		default:
 			Console.WriteLine("commands: click X Y, click NAME, wait S, drag DY");
