@@ -1,6 +1,7 @@
 // The host's part of a game's run, shared with the tests: it starts the game at a scene, steps the frames,
 // taps, drags and reads what is on screen.
 using System;
+using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using System.Text;
@@ -51,23 +52,28 @@ public static class Host
 
 	public static Vector3 ScreenPoint(GameObject o) => Camera.main.WorldToScreenPoint(o.transform.position);
 
-	public static string[] Labels() => GUI.drawn.Where(d => d.text != null).Select(d => d.text).ToArray();
+	static IEnumerable<(string text, Texture image, Rect position)> DrawnLabels() => GUI.drawn.Where(d => d.text != null);
+
+	public static string[] Labels() => DrawnLabels().Select(d => d.text).ToArray();
 
 	// The scene's name, the last frame's labels at their top-left corner, and each tappable object with its screen
 	// point, its texture and its alpha where it isn't 1; all points from the bottom-left, as click X Y takes them.
 	public static string View()
 	{
 		StringBuilder view = new StringBuilder("scene " + Application.loadedLevelName + "\n");
-		foreach (var (text, _, position) in GUI.drawn.Where(d => d.text != null))
+		foreach (var (text, _, position) in DrawnLabels())
 			view.Append($"label {position.x:0} {Screen.height - position.y:0} {text}\n");
 		foreach (GameObject o in Engine.objects.Where(o => o.activeInHierarchy && o.GetComponent<Collider>()))
 		{
 			Vector3 point = ScreenPoint(o);
 			view.Append($"object {o.name} {point.x:0} {point.y:0}");
 			Renderer renderer = o.GetComponent<Renderer>();
-			if (renderer && renderer.material.mainTexture) view.Append(" texture " + renderer.material.mainTexture.name);
-			if (renderer && renderer.material.color.a != 1)
-				view.Append(" alpha " + renderer.material.color.a.ToString("0.00", CultureInfo.InvariantCulture));
+			if (renderer)
+			{
+				Material material = renderer.material;
+				if (material.mainTexture) view.Append(" texture " + material.mainTexture.name);
+				if (material.color.a != 1) view.Append(" alpha " + material.color.a.ToString("0.00", CultureInfo.InvariantCulture));
+			}
 			view.Append("\n");
 		}
 		return view.ToString();
