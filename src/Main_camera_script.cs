@@ -8,6 +8,7 @@ public class Main_camera_script : MonoBehaviour {
 	public int i;
 	public int w;
 	public int lvl_enemy;
+	int time_out_on;
 	int plusScore;
 	public Vector3 miss;
 	public float missx, missy;
@@ -697,7 +698,7 @@ public class Main_camera_script : MonoBehaviour {
 					}
 					
 					RaycastHit[] hits2;	
-					hits2 = Physics.SphereCastAll(new Vector3 (missx , missy + 2.5f , 1 ), 0.8f, transform.forward);
+					hits2 = Physics.SphereCastAll(new Vector3 (missx , missy + 2.5f , 1 ), 0.8f, transform.up);
 					foreach (RaycastHit hit2 in hits2){
 						if(hit2.collider.name == "Enemy(Clone)")	
 						{
@@ -760,7 +761,7 @@ public class Main_camera_script : MonoBehaviour {
 					}
 					
 					RaycastHit[] hits3;	
-					hits3 = Physics.SphereCastAll(new Vector3 (missx , missy - 2.5f , 1 ), 0.8f, transform.forward);
+					hits3 = Physics.SphereCastAll(new Vector3 (missx , missy - 2.5f , 1 ), 0.8f, -transform.up);
 					foreach (RaycastHit hit3 in hits3){
 						if(hit3.collider.name == "Enemy(Clone)")	
 						{
@@ -858,8 +859,9 @@ public class Main_camera_script : MonoBehaviour {
 			}
 		}
 
-		if(lvl_enemy==Clone_meteor.sum_enemy)
+		if(lvl_enemy>=Clone_meteor.sum_enemy && time_out_on!=1)
 		{
+			time_out_on = 1;
 			StartCoroutine(time_out());
 		}
 

@@ -174,6 +174,14 @@ public class JobTests : GameTest
 		Assert.Equal(0.3f, Time.timeScale);
 		Host.Wait(2 / 0.3f + 0.1f);
 		Assert.Equal(1f, Time.timeScale);
+
+		// The speed that the stop time kept is handed back at the next win only: each later win still adds 0.01.
+		for (int win = 0; win < 2; win++)
+		{
+			Host.Start("Win");
+			Host.Wait(0.02f);
+		}
+		Assert.Equal(1.02f, Enemy_sphere.glspeed, 4);
 	}
 
 	[Fact]
@@ -193,16 +201,18 @@ public class JobTests : GameTest
 	[Theory]
 	[InlineData("Laser(Clone)", 5000)]
 	[InlineData("Laser2(Clone)", 10000)]
-	public void Laser_bonuses_destroy_the_enemies_in_their_row(string laser, int allscores)
+	public void Laser_bonuses_destroy_the_enemies_in_their_row_and_the_cross_laser_in_its_column(string laser, int allscores)
 	{
 		Main_camera_script.stop_time_on = 1;
 		Main_camera_script.laser_on = laser == "Laser2(Clone)" ? 1 : 0;
 		Vector3 at = PlayUntil(laser, allscores).transform.position;
-		float side = at.x > 0 ? -1 : 1;
+		float side = at.x > 0 ? -1 : 1, up = at.y > 0 ? -1 : 1;
 		GameObject[] enemies = All("Enemy(Clone)", "Shadow_enemy(Clone)");
-		GameObject inRow = Place(enemies[0], at.x + 5 * side, at.y), off = Place(enemies[1], at.x + 5 * side, at.y + 3 * (at.y > 0 ? -1 : 1));
+		GameObject inRow = Place(enemies[0], at.x + 5 * side, at.y), off = Place(enemies[1], at.x + 5 * side, at.y + 3 * up);
+		GameObject inColumn = Place(enemies[2], at.x, at.y + 4.5f * up);
 		Host.Click(laser);
 		Assert.True(inRow == null && off != null);
+		Assert.Equal(laser == "Laser2(Clone)", inColumn == null);
 		Assert.Equal(1, Count("Laser_goriz(Clone)"));
 		Assert.Equal(laser == "Laser2(Clone)" ? 1 : 0, Count("Laser_vert(Clone)"));
 	}
@@ -286,7 +296,7 @@ public class JobTests : GameTest
 		PlayerPrefs.SetFloat("acc3", 100);
 		Host.Start("Records");
 		Host.Wait(0.02f);
-		Assert.Equal(new[] { "LVL №1: 12 s 34 ms 50%", "LVL №3: 7 s 50 ms 100%", "" }, Host.Labels());
+		Assert.Equal(new[] { "LVL №1: 12 s 340 ms 50%", "LVL №3: 7 s 500 ms 100%", "" }, Host.Labels());
 		float top = GUI.drawn.First(d => d.text != null).position.y;
 		Host.Drag(30);
 		Assert.True(GUI.drawn.First(d => d.text != null).position.y < top);

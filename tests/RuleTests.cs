@@ -25,6 +25,22 @@ public class RuleTests : GameTest
 	}
 
 	[Fact]
+	public void A_level_ends_when_its_last_meteors_fall_to_a_cross_laser_that_counts_one_of_them_twice()
+	{
+		Main_camera_script.stop_time_on = Main_camera_script.laser_on = 1;
+		Vector3 at = PlayUntil("Laser2(Clone)", 10000).transform.position;
+		Kill("Boss_enemy(Clone)");
+		float side = at.x > 0 ? -1 : 1, up = at.y > 0 ? -1 : 1;
+		GameObject[] enemies = All("Enemy(Clone)", "Shadow_enemy(Clone)");
+		foreach (GameObject enemy in enemies) Place(enemy, at.x + 5 * side, at.y);
+		Place(enemies[0], at.x + 1.25f * side, at.y + 1.25f * up); // in reach of both the row's and the column's sweep
+		Host.Click("Laser2(Clone)");
+		Assert.Empty(All("Enemy(Clone)", "Shadow_enemy(Clone)"));
+		Host.Wait(2.1f);
+		Assert.Equal("Win", Scene);
+	}
+
+	[Fact]
 	public void Win_marks_no_record_where_the_saved_bests_stand_and_keeps_the_best_total()
 	{
 		PlayerPrefs.SetFloat("acc1", 100);

@@ -102,6 +102,7 @@ namespace UnityEngine
 	public static class Mathf
 	{
 		public static float Clamp(float value, float min, float max) => value < min ? min : value > max ? max : value;
+		public static float Round(float f) => (float)System.Math.Round(f);
 	}
 
 	public static class Random

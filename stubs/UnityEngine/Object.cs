@@ -149,6 +149,7 @@ namespace UnityEngine
 		}
 
 		public Vector3 right => rotation * new Vector3(1, 0, 0);
+		public Vector3 up => rotation * new Vector3(0, 1, 0);
 		public Vector3 forward => rotation * Vector3.forward;
 
 		public void Translate(Vector3 translation) => position += rotation * translation;

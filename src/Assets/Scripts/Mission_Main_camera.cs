@@ -10,6 +10,7 @@ public class Mission_Main_camera : MonoBehaviour {
 	public int i;
 	public int w;
 	public int lvl_enemy;
+	int time_out_on;
 	private int increaseScore = 60;	
 	private int plusScore;
 	//Переменные для комбо
@@ -644,7 +645,7 @@ public class Mission_Main_camera : MonoBehaviour {
 					}
 						
 						
-				RaycastHit[] hit6 = Physics.SphereCastAll(new Vector3(missx,missy+2.5f,1f),0.8f, transform.forward);
+				RaycastHit[] hit6 = Physics.SphereCastAll(new Vector3(missx,missy+2.5f,1f),0.8f, transform.up);
 				foreach (RaycastHit hitt6 in hit6 ){
 				if(hitt6.collider.name== "Enemy(Clone)"){
 				Instantiate(ms,hitt6.transform.position,transform.rotation);	
@@ -699,7 +700,7 @@ public class Mission_Main_camera : MonoBehaviour {
 					}
 						
 						
-				RaycastHit[] hit7 = Physics.SphereCastAll(new Vector3(missx,missy-2.5f,1f),0.8f, transform.forward);
+				RaycastHit[] hit7 = Physics.SphereCastAll(new Vector3(missx,missy-2.5f,1f),0.8f, -transform.up);
 				foreach (RaycastHit hitt7 in hit7 ){
 				if(hitt7.collider.name== "Enemy(Clone)"){
 				Instantiate(ms,hitt7.transform.position,transform.rotation);	
@@ -787,7 +788,8 @@ public class Mission_Main_camera : MonoBehaviour {
 			}
 		}
 		
-		if(lvl_enemy == Mission_Clone_meteor.sum_enemy){
+		if(lvl_enemy >= Mission_Clone_meteor.sum_enemy && time_out_on != 1){
+			time_out_on = 1;
 			StartCoroutine(time_out());//Переход в след. уровень
 
 		}

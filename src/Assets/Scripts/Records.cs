@@ -50,7 +50,7 @@ public class Records : MonoBehaviour
 						acc_mini_padding = Screen.width / 5.6f - Stars_mini_Width; 
 						acc_mini_padding = acc_mini_padding / 2;
 					sec = (int)PlayerPrefs.GetFloat ("lvl" + i);
-					msec = (int)((PlayerPrefs.GetFloat ("lvl" + i) - sec) * 100);
+					msec = Mathf.Round((PlayerPrefs.GetFloat ("lvl" + i) - sec) * 1000);
 					GUI.Label (new Rect (Screen.width/20, Screen.height/2 - Screen.height/2.5f + q * Screen.height/8 , 160, 75), "LVL №" + i + ": " + sec + " s " + msec + " ms " + PlayerPrefs.GetFloat ("acc" + i) + "%", Text_Style);	
 
 						GUI.DrawTexture (new Rect (Screen.width / 3f, Screen.height/2 - Screen.height/2.4f + q * Screen.height/8f, Screen.width / 5.6f, Screen.width / 28.68f), Stars_none_Texture, ScaleMode.ScaleAndCrop, true, 5.1F);

@@ -54,6 +54,7 @@ public class Win : MonoBehaviour
 				
 				if (Stop_time1.Return_glspeed > 0) {
 						Enemy_sphere.glspeed = Stop_time1.Return_glspeed;
+						Stop_time1.Return_glspeed = 0;
 				}
 				Enemy_sphere.glspeed += 0.01f;
 				Main_camera_script.stop_time_on = 0;
@@ -61,7 +62,7 @@ public class Win : MonoBehaviour
 				Main_camera_script.laser_on = 0;
 				Main_camera_script.laser2_on = 0;
 				sec = (int)okrugl;
-				msec = (int)((okrugl - sec) * 100);
+				msec = Mathf.Round((okrugl - sec) * 1000);
 				Main_camera_script.miss_count = 0;
 		}
 	
@@ -120,9 +121,11 @@ public class Win : MonoBehaviour
 						}
 				}
 		} else if(Main_camera_script.gllvl > 50){
+				if (Time.timeScale > 0f) {// once: the music and the texture, then time stops
 				GameObject.Find("Next level").renderer.material.mainTexture = start_ag_Texture;
 				AudioSource.PlayClipAtPoint(add_music, transform.position);
 				Time.timeScale = 0f;
+				}
 				GUIStyle Text_Style = new GUIStyle ();
 				Text_Style.fontSize = (int)(23 * Main_camera_script.resize);
 				Text_Style.alignment = TextAnchor.MiddleCenter;
