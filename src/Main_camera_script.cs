@@ -103,28 +103,28 @@ public class Main_camera_script : MonoBehaviour {
 		{
 			PlayerPrefs.SetInt (add_clock, 1);
 			PlayerPrefs.Save();
-			var add_guns = Instantiate (add_guns_pref, new Vector3 (0 , 0 , -4), Quaternion.identity);
+			Instantiate (add_guns_pref, new Vector3 (0 , 0 , -4), Quaternion.identity);
 		}
 
         if (score > 4999 && PlayerPrefs.GetInt (add_horlazer) == 0)
         {
 			PlayerPrefs.SetInt (add_horlazer, 1);
 			PlayerPrefs.Save();
-			var add_guns = Instantiate (add_guns_pref, new Vector3 (0 , 0 , -4), Quaternion.identity);
+			Instantiate (add_guns_pref, new Vector3 (0 , 0 , -4), Quaternion.identity);
         }
 
         if (score > 9999 && PlayerPrefs.GetInt (add_krestlazer) == 0)
         {
 			PlayerPrefs.SetInt (add_krestlazer, 1);
 			PlayerPrefs.Save();
-			var add_guns = Instantiate (add_guns_pref, new Vector3 (0 , 0 , -4), Quaternion.identity);
+			Instantiate (add_guns_pref, new Vector3 (0 , 0 , -4), Quaternion.identity);
         }				
 
         if (score > 14999 && PlayerPrefs.GetInt (add_bomb) == 0)
         {
 			PlayerPrefs.SetInt (add_bomb, 1);
 			PlayerPrefs.Save();
-			var add_guns = Instantiate (add_guns_pref, new Vector3 (0 , 0 , -4), Quaternion.identity);
+			Instantiate (add_guns_pref, new Vector3 (0 , 0 , -4), Quaternion.identity);
         }				
 
 		timer_top += Time.deltaTime;
@@ -148,29 +148,29 @@ public class Main_camera_script : MonoBehaviour {
 					score += plusScore;
 					Destroy(hit.transform.gameObject);
 					Vector3 plus_point = hit.transform.position;
-					Object plus20 = Instantiate (plus20_pref, plus_point, Quaternion.identity);
+					Instantiate (plus20_pref, plus_point, Quaternion.identity);
 					combo_count ++;
 	
 					random_stop_time = Random.Range(1, 15);
 
 					if(random_stop_time==7 && stop_time_on!=1 && PlayerPrefs.GetInt("allscores")>2999)
 					{
-						Object Stop_time = Instantiate (stop_time_pref, new Vector3 (missx, missy, -3), Quaternion.identity);
+						Instantiate (stop_time_pref, new Vector3 (missx, missy, -3), Quaternion.identity);
 						stop_time_on = 1;
 					}
 					if(random_stop_time==8 && bomb_on!=1 && PlayerPrefs.GetInt("allscores")>14999)
 					{					
-						Object bomb = Instantiate (bomb_pref, new Vector3 (missx, missy, -3), Quaternion.identity);
+						Instantiate (bomb_pref, new Vector3 (missx, missy, -3), Quaternion.identity);
 						bomb_on = 1;
 					}
 					if(random_stop_time==9 && laser_on!=1 && PlayerPrefs.GetInt("allscores")>4999)
 					{
-						Object laser = Instantiate (laser_pref, new Vector3 (missx, missy, -3), Quaternion.identity);
+						Instantiate (laser_pref, new Vector3 (missx, missy, -3), Quaternion.identity);
 						laser_on = 1;
 					}
 					if(random_stop_time==10 && laser2_on!=1 && PlayerPrefs.GetInt("allscores")>9999)
 					{
-						Object laser2 = Instantiate (laser2_pref, new Vector3 (missx, missy, -3), Quaternion.identity);
+						Instantiate (laser2_pref, new Vector3 (missx, missy, -3), Quaternion.identity);
 						laser2_on = 1;
 					}					
 					StartCoroutine(time_combo());
@@ -195,29 +195,29 @@ public class Main_camera_script : MonoBehaviour {
 						plusScore = 20;
 						score += plusScore;
 						Vector3 plus_point = hit.transform.position;
-						Object plus20 = Instantiate (plus20_pref, plus_point, Quaternion.identity);
+						Instantiate (plus20_pref, plus_point, Quaternion.identity);
 						combo_count ++;
 
 						random_stop_time = Random.Range(1, 15);
 						if(random_stop_time==7 && stop_time_on!=1 && PlayerPrefs.GetInt("allscores")>2999)
 						{
-							Object Stop_time = Instantiate (stop_time_pref, new Vector3 (missx, missy, -3), Quaternion.identity);
+							Instantiate (stop_time_pref, new Vector3 (missx, missy, -3), Quaternion.identity);
 							stop_time_on = 1;
 						}
 						
 						if(random_stop_time==8 && bomb_on!=1 && PlayerPrefs.GetInt("allscores")>14999)
 						{						
-							Object bomb = Instantiate (bomb_pref, new Vector3 (missx, missy, -3), Quaternion.identity);
+							Instantiate (bomb_pref, new Vector3 (missx, missy, -3), Quaternion.identity);
 							bomb_on = 1;
 						}
 						if(random_stop_time==9 && laser_on!=1 && PlayerPrefs.GetInt("allscores")>4999)
 						{						
-							Object laser = Instantiate (laser_pref, new Vector3 (missx, missy, -3), Quaternion.identity);
+							Instantiate (laser_pref, new Vector3 (missx, missy, -3), Quaternion.identity);
 							laser_on = 1;
 						}
 						if(random_stop_time==10 && laser2_on!=1 && PlayerPrefs.GetInt("allscores")>9999)
 						{						
-							Object laser2 = Instantiate (laser2_pref, new Vector3 (missx, missy, -3), Quaternion.identity);
+							Instantiate (laser2_pref, new Vector3 (missx, missy, -3), Quaternion.identity);
 							laser2_on = 1;
 						}						
 					}
@@ -252,7 +252,7 @@ public class Main_camera_script : MonoBehaviour {
 					}
 					else
 					{
-						Object meteor_block = Instantiate (block_pref, new Vector3 (missx, missy, 2), Quaternion.identity);
+						Instantiate (block_pref, new Vector3 (missx, missy, 2), Quaternion.identity);
 					}
 				}
 
@@ -265,29 +265,29 @@ public class Main_camera_script : MonoBehaviour {
 					score += plusScore;
 					Destroy(hit.transform.gameObject);
 					Vector3 plus_point = hit.transform.position;
-					Object plus20 = Instantiate (plus20_pref, plus_point, Quaternion.identity);
+					Instantiate (plus20_pref, plus_point, Quaternion.identity);
 					combo_count ++;
 					
 					random_stop_time = Random.Range(1, 15);
 
 					if(random_stop_time==7 && stop_time_on!=1 && PlayerPrefs.GetInt("allscores")>2999)
 					{
-						Object Stop_time = Instantiate (stop_time_pref, new Vector3 (missx, missy, -3), Quaternion.identity);
+						Instantiate (stop_time_pref, new Vector3 (missx, missy, -3), Quaternion.identity);
 						stop_time_on = 1;
 					}
 					if(random_stop_time==8 && bomb_on!=1 && PlayerPrefs.GetInt("allscores")>14999)
 					{						
-						Object bomb = Instantiate (bomb_pref, new Vector3 (missx, missy, -3), Quaternion.identity);
+						Instantiate (bomb_pref, new Vector3 (missx, missy, -3), Quaternion.identity);
 						bomb_on = 1;
 					}
 					if(random_stop_time==9 && laser_on!=1 && PlayerPrefs.GetInt("allscores")>4999)
 					{						
-						Object laser = Instantiate (laser_pref, new Vector3 (missx, missy, -3), Quaternion.identity);
+						Instantiate (laser_pref, new Vector3 (missx, missy, -3), Quaternion.identity);
 						laser_on = 1;
 					}
 					if(random_stop_time==10 && laser2_on!=1 && PlayerPrefs.GetInt("allscores")>9999)
 					{						
-						Object laser2 = Instantiate (laser2_pref, new Vector3 (missx, missy, -3), Quaternion.identity);
+						Instantiate (laser2_pref, new Vector3 (missx, missy, -3), Quaternion.identity);
 						laser2_on = 1;
 					}					
 					StartCoroutine(time_combo());
@@ -297,14 +297,14 @@ public class Main_camera_script : MonoBehaviour {
 				if(hit.collider.name == "Stop_t(Clone)")
 				{
 					Destroy(hit.transform.gameObject);
-					Object Stop_time1 = Instantiate (stop_time1_pref, new Vector3(missx, missy, 2), Quaternion.identity);	
+					Instantiate (stop_time1_pref, new Vector3(missx, missy, 2), Quaternion.identity);	
 				}				
 
 				if(hit.collider.name == "Paused" || hit.collider.name == "Paused(Clone)")
 				{
 					Time.timeScale = 0;
 					Destroy(hit.transform.gameObject);
-					Object Paused1 = Instantiate (pause_menu_pref, new Vector3 (0 , 0 , -4), Quaternion.identity);
+					Instantiate (pause_menu_pref, new Vector3 (0 , 0 , -4), Quaternion.identity);
 				}
 
 				if(hit.collider.name == "Black_hole(Clone)")
@@ -314,28 +314,28 @@ public class Main_camera_script : MonoBehaviour {
 
 					if(combo_count==3)
 					{
-						Object Quad_Combo3 = Instantiate (combo3_pref, new Vector3 (missx, missy, 2), Quaternion.identity);
+						Instantiate (combo3_pref, new Vector3 (missx, missy, 2), Quaternion.identity);
 						score += combo3_score;
 					}
 					if(combo_count==4)
 					{
-						Object Quad_Combo3 = Instantiate (combo4_pref, new Vector3 (missx, missy, 2), Quaternion.identity);
+						Instantiate (combo4_pref, new Vector3 (missx, missy, 2), Quaternion.identity);
 						score += combo4_score;
 					}
 					if(combo_count==5)
 					{
-						Object Quad_Combo3 = Instantiate (combo5_pref, new Vector3 (missx, missy, 2), Quaternion.identity);
+						Instantiate (combo5_pref, new Vector3 (missx, missy, 2), Quaternion.identity);
 						score += combo5_score;
 					}
 					if(combo_count==6)
 					{
-						Object Quad_Combo3 = Instantiate (combo6_pref, new Vector3 (missx, missy, 2), Quaternion.identity);
+						Instantiate (combo6_pref, new Vector3 (missx, missy, 2), Quaternion.identity);
 						score += combo6_score;
 					}
 					combo_count = 0;
 
 					miss_count ++;
-					Object minus_100 = Instantiate (minus100_pref, new Vector3 (missx, missy, -1), Quaternion.identity);
+					Instantiate (minus100_pref, new Vector3 (missx, missy, -1), Quaternion.identity);
 				}
 
 				if(hit.collider.name == "Ship(Clone)")
@@ -344,31 +344,31 @@ public class Main_camera_script : MonoBehaviour {
 					
 					if(combo_count==3)
 					{
-						Object Quad_Combo3 = Instantiate (combo3_pref, new Vector3 (missx, missy, 2), Quaternion.identity);
+						Instantiate (combo3_pref, new Vector3 (missx, missy, 2), Quaternion.identity);
 						score += combo3_score;
 					}
 					if(combo_count==4)
 					{
-						Object Quad_Combo3 = Instantiate (combo4_pref, new Vector3 (missx, missy, 2), Quaternion.identity);
+						Instantiate (combo4_pref, new Vector3 (missx, missy, 2), Quaternion.identity);
 						score += combo4_score;
 					}
 					if(combo_count==5)
 					{
-						Object Quad_Combo3 = Instantiate (combo5_pref, new Vector3 (missx, missy, 2), Quaternion.identity);
+						Instantiate (combo5_pref, new Vector3 (missx, missy, 2), Quaternion.identity);
 						score += combo5_score;
 					}
 					if(combo_count==6)
 					{
-						Object Quad_Combo3 = Instantiate (combo6_pref, new Vector3 (missx, missy, 2), Quaternion.identity);
+						Instantiate (combo6_pref, new Vector3 (missx, missy, 2), Quaternion.identity);
 						score += combo6_score;
 					}
 					combo_count = 0;
 
 					miss_count ++;
-					Object minus_100 = Instantiate (minus100_pref, new Vector3 (missx, missy, -1), Quaternion.identity);
-					Object ship_ring = Instantiate(ship_ring_pref, miss, Quaternion.identity);
-					Object ship_part = Instantiate(ship_part_pref, miss, Quaternion.identity);
-					Object ship_body = Instantiate(ship_pref, miss, Quaternion.identity);
+					Instantiate (minus100_pref, new Vector3 (missx, missy, -1), Quaternion.identity);
+					Instantiate(ship_ring_pref, miss, Quaternion.identity);
+					Instantiate(ship_part_pref, miss, Quaternion.identity);
+					Instantiate(ship_pref, miss, Quaternion.identity);
  				   	Destroy(hit.transform.gameObject);
 				}
 
@@ -398,29 +398,29 @@ public class Main_camera_script : MonoBehaviour {
 							score += plusScore;
 							combo_count ++;
 							Vector3 plus_point = hit1.rigidbody.transform.position;
-							Object plus20 = Instantiate (plus20_pref, plus_point, Quaternion.identity);
+							Instantiate (plus20_pref, plus_point, Quaternion.identity);
 							StartCoroutine(time_combo());
 							random_stop_time = Random.Range(1, 15);
 							if(random_stop_time==7 && stop_time_on!=1 && PlayerPrefs.GetInt("allscores")>2999)
 							{
-								Object Stop_time = Instantiate (stop_time_pref, plus_point, Quaternion.identity);
+								Instantiate (stop_time_pref, plus_point, Quaternion.identity);
 								stop_time_on = 1;
 							}
 							if(random_stop_time==9 && laser_on!=1 && PlayerPrefs.GetInt("allscores")>4999)
 							{						
-								Object laser = Instantiate (laser_pref, new Vector3 (hit1.rigidbody.transform.position.x, hit1.rigidbody.transform.position.y, -3), Quaternion.identity);
+								Instantiate (laser_pref, new Vector3 (hit1.rigidbody.transform.position.x, hit1.rigidbody.transform.position.y, -3), Quaternion.identity);
 								laser_on = 1;
 							}
 							if(random_stop_time==10 && laser2_on!=1 && PlayerPrefs.GetInt("allscores")>9999)
 							{						
-								Object laser2 = Instantiate (laser2_pref, new Vector3 (hit1.rigidbody.transform.position.x, hit1.rigidbody.transform.position.y, -3), Quaternion.identity);
+								Instantiate (laser2_pref, new Vector3 (hit1.rigidbody.transform.position.x, hit1.rigidbody.transform.position.y, -3), Quaternion.identity);
 								laser2_on = 1;
 							}							
 							Destroy(hit1.rigidbody.gameObject);
 							time_lvl = timer_top;
 						}
 					}		
-					Object bomb1 = Instantiate (bomb1_pref, miss, Quaternion.identity);	
+					Instantiate (bomb1_pref, miss, Quaternion.identity);	
 					Instantiate(bbs, hit.transform.position, transform.rotation);
 					Destroy(hit.transform.gameObject);
 				}
@@ -428,7 +428,7 @@ public class Main_camera_script : MonoBehaviour {
 				if(hit.collider.name == "Laser(Clone)")
 				{
 					Destroy(hit.transform.gameObject);         
-					Object laser_goriz = Instantiate(laser_goriz_pref, new Vector3 (missx , missy , 0 ), Quaternion.identity);
+					Instantiate(laser_goriz_pref, new Vector3 (missx , missy , 0 ), Quaternion.identity);
 					RaycastHit[] hits0;		
 
 					hits0 = Physics.SphereCastAll(new Vector3 (missx - 2.5f , missy , 1 ), 0.8f, -transform.right);
@@ -441,23 +441,23 @@ public class Main_camera_script : MonoBehaviour {
 							score += plusScore;
 							combo_count ++;
 							Vector3 plus_point = hit0.transform.position;
-							Object plus20 = Instantiate (plus20_pref, plus_point, Quaternion.identity);
+							Instantiate (plus20_pref, plus_point, Quaternion.identity);
 							StartCoroutine(time_combo());
 							random_stop_time = Random.Range(1, 15);
 							if(random_stop_time==7 && stop_time_on!=1 && PlayerPrefs.GetInt("allscores")>2999)
 							{
-								Object Stop_time = Instantiate (stop_time_pref, new Vector3(hit0.transform.position.x, hit0.transform.position.y, -3), Quaternion.identity);
+								Instantiate (stop_time_pref, new Vector3(hit0.transform.position.x, hit0.transform.position.y, -3), Quaternion.identity);
 								stop_time_on = 1;
 							}
 							
 							if(random_stop_time==8 && bomb_on!=1 && PlayerPrefs.GetInt("allscores")>14999)
 							{						
-								Object bomb = Instantiate (bomb_pref, new Vector3(hit0.transform.position.x, hit0.transform.position.y, -3), Quaternion.identity);
+								Instantiate (bomb_pref, new Vector3(hit0.transform.position.x, hit0.transform.position.y, -3), Quaternion.identity);
 								bomb_on = 1;
 							}
 							if(random_stop_time==10 && laser2_on!=1 && PlayerPrefs.GetInt("allscores")>9999)
 							{						
-								Object laser2 = Instantiate (laser2_pref, new Vector3(hit0.transform.position.x, hit0.transform.position.y, -3), Quaternion.identity);
+								Instantiate (laser2_pref, new Vector3(hit0.transform.position.x, hit0.transform.position.y, -3), Quaternion.identity);
 								laser2_on = 1;
 							}							
 							Destroy(hit0.collider.gameObject);
@@ -471,23 +471,23 @@ public class Main_camera_script : MonoBehaviour {
 							score += plusScore;
 							combo_count ++;
 							Vector3 plus_point = hit0.transform.position;
-							Object plus20 = Instantiate (plus20_pref, plus_point, Quaternion.identity);
+							Instantiate (plus20_pref, plus_point, Quaternion.identity);
 							StartCoroutine(time_combo());
 							random_stop_time = Random.Range(1, 15);
 							if(random_stop_time==7 && stop_time_on!=1 && PlayerPrefs.GetInt("allscores")>2999)
 							{
-								Object Stop_time = Instantiate (stop_time_pref, new Vector3(hit0.transform.position.x, hit0.transform.position.y, -3), Quaternion.identity);
+								Instantiate (stop_time_pref, new Vector3(hit0.transform.position.x, hit0.transform.position.y, -3), Quaternion.identity);
 								stop_time_on = 1;
 							}
 							
 							if(random_stop_time==8 && bomb_on!=1 && PlayerPrefs.GetInt("allscores")>14999)
 							{						
-								Object bomb = Instantiate (bomb_pref, new Vector3(hit0.transform.position.x, hit0.transform.position.y, -3), Quaternion.identity);
+								Instantiate (bomb_pref, new Vector3(hit0.transform.position.x, hit0.transform.position.y, -3), Quaternion.identity);
 								bomb_on = 1;
 							}
 							if(random_stop_time==10 && laser2_on!=1 && PlayerPrefs.GetInt("allscores")>9999)
 							{						
-								Object laser2 = Instantiate (laser2_pref, new Vector3(hit0.transform.position.x, hit0.transform.position.y, -3), Quaternion.identity);
+								Instantiate (laser2_pref, new Vector3(hit0.transform.position.x, hit0.transform.position.y, -3), Quaternion.identity);
 								laser2_on = 1;
 							}							
 							Destroy(hit0.collider.gameObject);
@@ -507,22 +507,22 @@ public class Main_camera_script : MonoBehaviour {
 							score += plusScore;
 							combo_count ++;
 							Vector3 plus_point = hit1.transform.position;
-							Object plus20 = Instantiate (plus20_pref, plus_point, Quaternion.identity);
+							Instantiate (plus20_pref, plus_point, Quaternion.identity);
 							StartCoroutine(time_combo());
 							random_stop_time = Random.Range(1, 15);
 							if(random_stop_time==7 && stop_time_on!=1 && PlayerPrefs.GetInt("allscores")>2999)
 							{
-								Object Stop_time = Instantiate (stop_time_pref, new Vector3(hit1.transform.position.x, hit1.transform.position.y, -3), Quaternion.identity);
+								Instantiate (stop_time_pref, new Vector3(hit1.transform.position.x, hit1.transform.position.y, -3), Quaternion.identity);
 								stop_time_on = 1;
 							}							
 							if(random_stop_time==8 && bomb_on!=1 && PlayerPrefs.GetInt("allscores")>14999)
 							{						
-								Object bomb = Instantiate (bomb_pref, new Vector3(hit1.transform.position.x, hit1.transform.position.y, -3), Quaternion.identity);
+								Instantiate (bomb_pref, new Vector3(hit1.transform.position.x, hit1.transform.position.y, -3), Quaternion.identity);
 								bomb_on = 1;
 							}
 							if(random_stop_time==10 && laser2_on!=1 && PlayerPrefs.GetInt("allscores")>9999)
 							{						
-								Object laser2 = Instantiate (laser2_pref, new Vector3(hit1.transform.position.x, hit1.transform.position.y, -3), Quaternion.identity);
+								Instantiate (laser2_pref, new Vector3(hit1.transform.position.x, hit1.transform.position.y, -3), Quaternion.identity);
 								laser2_on = 1;
 							}							
 							Destroy(hit1.collider.gameObject);
@@ -536,22 +536,22 @@ public class Main_camera_script : MonoBehaviour {
 							score += plusScore;
 							combo_count ++;
 							Vector3 plus_point = hit1.transform.position;
-							Object plus20 = Instantiate (plus20_pref, plus_point, Quaternion.identity);
+							Instantiate (plus20_pref, plus_point, Quaternion.identity);
 							StartCoroutine(time_combo());
 							random_stop_time = Random.Range(1, 15);
 							if(random_stop_time==7 && stop_time_on!=1 && PlayerPrefs.GetInt("allscores")>2999)
 							{
-								Object Stop_time = Instantiate (stop_time_pref, new Vector3(hit1.transform.position.x, hit1.transform.position.y, -3), Quaternion.identity);
+								Instantiate (stop_time_pref, new Vector3(hit1.transform.position.x, hit1.transform.position.y, -3), Quaternion.identity);
 								stop_time_on = 1;
 							}							
 							if(random_stop_time==8 && bomb_on!=1 && PlayerPrefs.GetInt("allscores")>14999)
 							{						
-								Object bomb = Instantiate (bomb_pref, new Vector3(hit1.transform.position.x, hit1.transform.position.y, -3), Quaternion.identity);
+								Instantiate (bomb_pref, new Vector3(hit1.transform.position.x, hit1.transform.position.y, -3), Quaternion.identity);
 								bomb_on = 1;
 							}
 							if(random_stop_time==10 && laser2_on!=1 && PlayerPrefs.GetInt("allscores")>9999)
 							{						
-								Object laser2 = Instantiate (laser2_pref, new Vector3(hit1.transform.position.x, hit1.transform.position.y, -3), Quaternion.identity);
+								Instantiate (laser2_pref, new Vector3(hit1.transform.position.x, hit1.transform.position.y, -3), Quaternion.identity);
 								laser2_on = 1;
 							}							
 							Destroy(hit1.collider.gameObject);
@@ -563,8 +563,8 @@ public class Main_camera_script : MonoBehaviour {
 				if(hit.collider.name == "Laser2(Clone)")
 				{
 					Destroy(hit.transform.gameObject);            
-					Object laser_goriz = Instantiate(laser_goriz_pref, new Vector3 (missx , missy , 0 ), Quaternion.identity);
-					Object laser_vert = Instantiate(laser_vert_pref, new Vector3 (missx , missy , 0 ), Quaternion.identity);
+					Instantiate(laser_goriz_pref, new Vector3 (missx , missy , 0 ), Quaternion.identity);
+					Instantiate(laser_vert_pref, new Vector3 (missx , missy , 0 ), Quaternion.identity);
 					RaycastHit[] hits0;		
 
 					hits0 = Physics.SphereCastAll(new Vector3 (missx - 2.5f , missy , 1 ), 0.8f, -transform.right);
@@ -577,22 +577,22 @@ public class Main_camera_script : MonoBehaviour {
 							score += plusScore;
 							combo_count ++;
 							Vector3 plus_point = hit0.transform.position;
-							Object plus20 = Instantiate (plus20_pref, plus_point, Quaternion.identity);
+							Instantiate (plus20_pref, plus_point, Quaternion.identity);
 							StartCoroutine(time_combo());
 							random_stop_time = Random.Range(1, 15);
 							if(random_stop_time==7 && stop_time_on!=1 && PlayerPrefs.GetInt("allscores")>2999)
 							{
-								Object Stop_time = Instantiate (stop_time_pref, new Vector3(hit0.transform.position.x, hit0.transform.position.y, -3), Quaternion.identity);
+								Instantiate (stop_time_pref, new Vector3(hit0.transform.position.x, hit0.transform.position.y, -3), Quaternion.identity);
 								stop_time_on = 1;
 							}							
 							if(random_stop_time==8 && bomb_on!=1 && PlayerPrefs.GetInt("allscores")>14999)
 							{						
-								Object bomb = Instantiate (bomb_pref, new Vector3(hit0.transform.position.x, hit0.transform.position.y, -3), Quaternion.identity);
+								Instantiate (bomb_pref, new Vector3(hit0.transform.position.x, hit0.transform.position.y, -3), Quaternion.identity);
 								bomb_on = 1;
 							}
 							if(random_stop_time==9 && laser_on!=1 && PlayerPrefs.GetInt("allscores")>4999)
 							{						
-								Object laser = Instantiate (laser_pref, new Vector3(hit0.transform.position.x, hit0.transform.position.y, -3), Quaternion.identity);
+								Instantiate (laser_pref, new Vector3(hit0.transform.position.x, hit0.transform.position.y, -3), Quaternion.identity);
 								laser_on = 1;
 							}							
 							
@@ -607,22 +607,22 @@ public class Main_camera_script : MonoBehaviour {
 							score += plusScore;
 							combo_count ++;
 							Vector3 plus_point = hit0.transform.position;
-							Object plus20 = Instantiate (plus20_pref, plus_point, Quaternion.identity);
+							Instantiate (plus20_pref, plus_point, Quaternion.identity);
 							StartCoroutine(time_combo());
 							random_stop_time = Random.Range(1, 15);
 							if(random_stop_time==7 && stop_time_on!=1 && PlayerPrefs.GetInt("allscores")>2999)
 							{
-								Object Stop_time = Instantiate (stop_time_pref, new Vector3(hit0.transform.position.x, hit0.transform.position.y, -3), Quaternion.identity);
+								Instantiate (stop_time_pref, new Vector3(hit0.transform.position.x, hit0.transform.position.y, -3), Quaternion.identity);
 								stop_time_on = 1;
 							}							
 							if(random_stop_time==8 && bomb_on!=1 && PlayerPrefs.GetInt("allscores")>14999)
 							{						
-								Object bomb = Instantiate (bomb_pref, new Vector3(hit0.transform.position.x, hit0.transform.position.y, -3), Quaternion.identity);
+								Instantiate (bomb_pref, new Vector3(hit0.transform.position.x, hit0.transform.position.y, -3), Quaternion.identity);
 								bomb_on = 1;
 							}
 							if(random_stop_time==9 && laser_on!=1 && PlayerPrefs.GetInt("allscores")>4999)
 							{						
-								Object laser = Instantiate (laser_pref, new Vector3(hit0.transform.position.x, hit0.transform.position.y, -3), Quaternion.identity);
+								Instantiate (laser_pref, new Vector3(hit0.transform.position.x, hit0.transform.position.y, -3), Quaternion.identity);
 								laser_on = 1;
 							}							
 							
@@ -643,22 +643,22 @@ public class Main_camera_script : MonoBehaviour {
 							score += plusScore;
 							combo_count ++;
 							Vector3 plus_point = hit1.transform.position;
-							Object plus20 = Instantiate (plus20_pref, plus_point, Quaternion.identity);
+							Instantiate (plus20_pref, plus_point, Quaternion.identity);
 							StartCoroutine(time_combo());
 							random_stop_time = Random.Range(1, 15);
 							if(random_stop_time==7 && stop_time_on!=1 && PlayerPrefs.GetInt("allscores")>2999)
 							{
-								Object Stop_time = Instantiate (stop_time_pref, new Vector3(hit1.transform.position.x, hit1.transform.position.y, -3), Quaternion.identity);
+								Instantiate (stop_time_pref, new Vector3(hit1.transform.position.x, hit1.transform.position.y, -3), Quaternion.identity);
 								stop_time_on = 1;
 							}							
 							if(random_stop_time==8 && bomb_on!=1 && PlayerPrefs.GetInt("allscores")>14999)
 							{						
-								Object bomb = Instantiate (bomb_pref, new Vector3(hit1.transform.position.x, hit1.transform.position.y, -3), Quaternion.identity);
+								Instantiate (bomb_pref, new Vector3(hit1.transform.position.x, hit1.transform.position.y, -3), Quaternion.identity);
 								bomb_on = 1;
 							}
 							if(random_stop_time==9 && laser_on!=1 && PlayerPrefs.GetInt("allscores")>4999)
 							{						
-								Object laser = Instantiate (laser_pref, new Vector3(hit1.transform.position.x, hit1.transform.position.y, -3), Quaternion.identity);
+								Instantiate (laser_pref, new Vector3(hit1.transform.position.x, hit1.transform.position.y, -3), Quaternion.identity);
 								laser_on = 1;
 							}							
 							
@@ -673,22 +673,22 @@ public class Main_camera_script : MonoBehaviour {
 							score += plusScore;
 							combo_count ++;
 							Vector3 plus_point = hit1.transform.position;
-							Object plus20 = Instantiate (plus20_pref, plus_point, Quaternion.identity);
+							Instantiate (plus20_pref, plus_point, Quaternion.identity);
 							StartCoroutine(time_combo());
 							random_stop_time = Random.Range(1, 15);
 							if(random_stop_time==7 && stop_time_on!=1 && PlayerPrefs.GetInt("allscores")>2999)
 							{
-								Object Stop_time = Instantiate (stop_time_pref, new Vector3(hit1.transform.position.x, hit1.transform.position.y, -3), Quaternion.identity);
+								Instantiate (stop_time_pref, new Vector3(hit1.transform.position.x, hit1.transform.position.y, -3), Quaternion.identity);
 								stop_time_on = 1;
 							}							
 							if(random_stop_time==8 && bomb_on!=1 && PlayerPrefs.GetInt("allscores")>14999)
 							{						
-								Object bomb = Instantiate (bomb_pref, new Vector3(hit1.transform.position.x, hit1.transform.position.y, -3), Quaternion.identity);
+								Instantiate (bomb_pref, new Vector3(hit1.transform.position.x, hit1.transform.position.y, -3), Quaternion.identity);
 								bomb_on = 1;
 							}
 							if(random_stop_time==9 && laser_on!=1 && PlayerPrefs.GetInt("allscores")>4999)
 							{						
-								Object laser = Instantiate (laser_pref, new Vector3(hit1.transform.position.x, hit1.transform.position.y, -3), Quaternion.identity);
+								Instantiate (laser_pref, new Vector3(hit1.transform.position.x, hit1.transform.position.y, -3), Quaternion.identity);
 								laser_on = 1;
 							}							
 							
@@ -709,22 +709,22 @@ public class Main_camera_script : MonoBehaviour {
 							combo_count ++;
 							Vector3 plus_point = hit2.transform.position;
 							Destroy(hit2.collider.gameObject);
-							Object plus20 = Instantiate (plus20_pref, plus_point, Quaternion.identity);
+							Instantiate (plus20_pref, plus_point, Quaternion.identity);
 							StartCoroutine(time_combo());
 							random_stop_time = Random.Range(1, 15);
 							if(random_stop_time==7 && stop_time_on!=1 && PlayerPrefs.GetInt("allscores")>2999)
 							{
-								Object Stop_time = Instantiate (stop_time_pref, new Vector3(hit2.transform.position.x, hit2.transform.position.y, -3), Quaternion.identity);
+								Instantiate (stop_time_pref, new Vector3(hit2.transform.position.x, hit2.transform.position.y, -3), Quaternion.identity);
 								stop_time_on = 1;
 							}
 							if(random_stop_time==8 && bomb_on!=1 && PlayerPrefs.GetInt("allscores")>14999)
 							{						
-								Object bomb = Instantiate (bomb_pref, new Vector3(hit2.transform.position.x, hit2.transform.position.y, -3), Quaternion.identity);
+								Instantiate (bomb_pref, new Vector3(hit2.transform.position.x, hit2.transform.position.y, -3), Quaternion.identity);
 								bomb_on = 1;
 							}
 							if(random_stop_time==9 && laser_on!=1 && PlayerPrefs.GetInt("allscores")>4999)
 							{						
-								Object laser = Instantiate (laser_pref, new Vector3(hit2.transform.position.x, hit2.transform.position.y, -3), Quaternion.identity);
+								Instantiate (laser_pref, new Vector3(hit2.transform.position.x, hit2.transform.position.y, -3), Quaternion.identity);
 								laser_on = 1;
 							}							
 							time_lvl = timer_top;
@@ -737,22 +737,22 @@ public class Main_camera_script : MonoBehaviour {
 							score += plusScore;
 							combo_count ++;
 							Vector3 plus_point = hit2.transform.position;
-							Object plus20 = Instantiate (plus20_pref, plus_point, Quaternion.identity);
+							Instantiate (plus20_pref, plus_point, Quaternion.identity);
 							StartCoroutine(time_combo());
 							random_stop_time = Random.Range(1, 15);
 							if(random_stop_time==7 && stop_time_on!=1 && PlayerPrefs.GetInt("allscores")>2999)
 							{
-								Object Stop_time = Instantiate (stop_time_pref, new Vector3(hit2.transform.position.x, hit2.transform.position.y, -3), Quaternion.identity);
+								Instantiate (stop_time_pref, new Vector3(hit2.transform.position.x, hit2.transform.position.y, -3), Quaternion.identity);
 								stop_time_on = 1;
 							}							
 							if(random_stop_time==8 && bomb_on!=1 && PlayerPrefs.GetInt("allscores")>14999)
 							{						
-								Object bomb = Instantiate (bomb_pref, new Vector3(hit2.transform.position.x, hit2.transform.position.y, -3), Quaternion.identity);
+								Instantiate (bomb_pref, new Vector3(hit2.transform.position.x, hit2.transform.position.y, -3), Quaternion.identity);
 								bomb_on = 1;
 							}
 							if(random_stop_time==9 && laser_on!=1 && PlayerPrefs.GetInt("allscores")>4999)
 							{						
-								Object laser = Instantiate (laser_pref, new Vector3(hit2.transform.position.x, hit2.transform.position.y, -3), Quaternion.identity);
+								Instantiate (laser_pref, new Vector3(hit2.transform.position.x, hit2.transform.position.y, -3), Quaternion.identity);
 								laser_on = 1;
 							}							
 							Destroy(hit2.collider.gameObject);
@@ -772,22 +772,22 @@ public class Main_camera_script : MonoBehaviour {
 							combo_count ++;
 							Vector3 plus_point = hit3.transform.position;
 							Destroy(hit3.collider.gameObject);
-							Object plus20 = Instantiate (plus20_pref, plus_point, Quaternion.identity);
+							Instantiate (plus20_pref, plus_point, Quaternion.identity);
 							StartCoroutine(time_combo());
 							random_stop_time = Random.Range(1, 15);
 							if(random_stop_time==7 && stop_time_on!=1 && PlayerPrefs.GetInt("allscores")>2999)
 							{
-								Object Stop_time = Instantiate (stop_time_pref, new Vector3(hit3.transform.position.x, hit3.transform.position.y, -3), Quaternion.identity);
+								Instantiate (stop_time_pref, new Vector3(hit3.transform.position.x, hit3.transform.position.y, -3), Quaternion.identity);
 								stop_time_on = 1;
 							}
 							if(random_stop_time==8 && bomb_on!=1 && PlayerPrefs.GetInt("allscores")>14999)
 							{						
-								Object bomb = Instantiate (bomb_pref, new Vector3(hit3.transform.position.x, hit3.transform.position.y, -3), Quaternion.identity);
+								Instantiate (bomb_pref, new Vector3(hit3.transform.position.x, hit3.transform.position.y, -3), Quaternion.identity);
 								bomb_on = 1;
 							}
 							if(random_stop_time==9 && laser_on!=1 && PlayerPrefs.GetInt("allscores")>4999)
 							{						
-								Object laser = Instantiate (laser_pref, new Vector3(hit3.transform.position.x, hit3.transform.position.y, -3), Quaternion.identity);
+								Instantiate (laser_pref, new Vector3(hit3.transform.position.x, hit3.transform.position.y, -3), Quaternion.identity);
 								laser_on = 1;
 							}							
 							time_lvl = timer_top;
@@ -800,22 +800,22 @@ public class Main_camera_script : MonoBehaviour {
 							score += plusScore;
 							combo_count ++;
 							Vector3 plus_point = hit3.transform.position;
-							Object plus20 = Instantiate (plus20_pref, plus_point, Quaternion.identity);
+							Instantiate (plus20_pref, plus_point, Quaternion.identity);
 							StartCoroutine(time_combo());
 							random_stop_time = Random.Range(1, 15);
 							if(random_stop_time==7 && stop_time_on!=1 && PlayerPrefs.GetInt("allscores")>2999)
 							{
-								Object Stop_time = Instantiate (stop_time_pref, new Vector3(hit3.transform.position.x, hit3.transform.position.y, -3), Quaternion.identity);
+								Instantiate (stop_time_pref, new Vector3(hit3.transform.position.x, hit3.transform.position.y, -3), Quaternion.identity);
 								stop_time_on = 1;
 							}							
 							if(random_stop_time==8 && bomb_on!=1 && PlayerPrefs.GetInt("allscores")>14999)
 							{						
-								Object bomb = Instantiate (bomb_pref, new Vector3(hit3.transform.position.x, hit3.transform.position.y, -3), Quaternion.identity);
+								Instantiate (bomb_pref, new Vector3(hit3.transform.position.x, hit3.transform.position.y, -3), Quaternion.identity);
 								bomb_on = 1;
 							}
 							if(random_stop_time==9 && laser_on!=1 && PlayerPrefs.GetInt("allscores")>4999)
 							{						
-								Object laser = Instantiate (laser_pref, new Vector3(hit3.transform.position.x, hit3.transform.position.y, -3), Quaternion.identity);
+								Instantiate (laser_pref, new Vector3(hit3.transform.position.x, hit3.transform.position.y, -3), Quaternion.identity);
 								laser_on = 1;
 							}							
 							Destroy(hit3.collider.gameObject);
@@ -831,29 +831,29 @@ public class Main_camera_script : MonoBehaviour {
 		
 					if(combo_count==3)
 					{
-						Object Quad_Combo3 = Instantiate (combo3_pref, new Vector3 (missx, missy, 2), Quaternion.identity);
+						Instantiate (combo3_pref, new Vector3 (missx, missy, 2), Quaternion.identity);
 						score += combo3_score;
 					}
 					if(combo_count==4)
 					{
-						Object Quad_Combo3 = Instantiate (combo4_pref, new Vector3 (missx, missy, 2), Quaternion.identity);
+						Instantiate (combo4_pref, new Vector3 (missx, missy, 2), Quaternion.identity);
 						score += combo4_score;
 					}
 					if(combo_count==5)
 					{
-						Object Quad_Combo3 = Instantiate (combo5_pref, new Vector3 (missx, missy, 2), Quaternion.identity);
+						Instantiate (combo5_pref, new Vector3 (missx, missy, 2), Quaternion.identity);
 						score += combo5_score;
 					}
 					if(combo_count==6)
 					{
-						Object Quad_Combo3 = Instantiate (combo6_pref, new Vector3 (missx, missy, 2), Quaternion.identity);
+						Instantiate (combo6_pref, new Vector3 (missx, missy, 2), Quaternion.identity);
 						score += combo6_score;
 					}
 					combo_count = 0;
 					
 					miss_count ++;
 					Instantiate(mrs, new Vector3(missx, missy, 2), Quaternion.identity);
-					Object minus_60 = Instantiate (minus60_pref, new Vector3 (missx, missy, 2), Quaternion.identity);
+					Instantiate (minus60_pref, new Vector3 (missx, missy, 2), Quaternion.identity);
 				}
 
 			}
@@ -932,28 +932,28 @@ public class Main_camera_script : MonoBehaviour {
 		yield return new WaitForSeconds(2);
 		if(combo_count==3)
 		{
-			Object Quad_Combo3 = Instantiate (combo3_pref, miss, Quaternion.identity);
+			Instantiate (combo3_pref, miss, Quaternion.identity);
 			AudioSource.PlayClipAtPoint(combo_sound, transform.position);
 			combo_count=0;
 			score += combo3_score;
 		}
 		if(combo_count==4)
 		{
-			Object Quad_Combo4 = Instantiate (combo4_pref, miss, Quaternion.identity);
+			Instantiate (combo4_pref, miss, Quaternion.identity);
 			AudioSource.PlayClipAtPoint(combo_sound, transform.position);
 			combo_count=0;
 			score += combo4_score;
 		}
 		if(combo_count==5)
 		{
-			Object Quad_Combo5 = Instantiate (combo5_pref, miss, Quaternion.identity);
+			Instantiate (combo5_pref, miss, Quaternion.identity);
 			AudioSource.PlayClipAtPoint(combo_sound, transform.position);
 			combo_count=0;
 			score += combo5_score;
 		}
 		if(combo_count>=6)
 		{
-			Object Quad_Combo6 = Instantiate (combo6_pref, miss, Quaternion.identity);
+			Instantiate (combo6_pref, miss, Quaternion.identity);
 			AudioSource.PlayClipAtPoint(combo_sound, transform.position);
 			combo_count=0;
 			score += combo6_score;

@@ -70,10 +70,10 @@ public class Mission_Clone_meteor : MonoBehaviour {
 		
 		yield return new WaitForSeconds(ds);
 		
-			GameObject shadow = Instantiate(addshadow,
+			Instantiate(addshadow,
 			this.gameObject.transform.position, // position to instantiate
 			Quaternion.identity //rotate
-		) as GameObject;	
+		);	
 		
 	}
 	
@@ -83,10 +83,10 @@ public class Mission_Clone_meteor : MonoBehaviour {
 		
 		yield return new WaitForSeconds(ds);
 		
-			GameObject boss = Instantiate(addboss,
+			Instantiate(addboss,
 			this.gameObject.transform.position, // position to instantiate
 			Quaternion.identity //rotate
-		) as GameObject;	
+		);	
 		
 	}
 	
@@ -96,10 +96,10 @@ public class Mission_Clone_meteor : MonoBehaviour {
 		
 		yield return new WaitForSeconds(ds);
 		
-			GameObject main_boss = Instantiate(addmain_boss,
+			Instantiate(addmain_boss,
 			new Vector3(0,0,1), // position to instantiate
 			Quaternion.identity //rotate
-		) as GameObject;	
+		);	
 		
 	}
 	
@@ -109,10 +109,10 @@ public class Mission_Clone_meteor : MonoBehaviour {
 		
 		yield return new WaitForSeconds(ds);
 		
-			GameObject meteor = Instantiate(addmeteor,
+			Instantiate(addmeteor,
 			this.gameObject.transform.position, // position to instantiate
 			Quaternion.identity //rotate
-		) as GameObject;	
+		);	
 		
 	}
 }

@@ -113,22 +113,22 @@ public class Mission_Main_camera : MonoBehaviour {
 	if(score > 2999 && PlayerPrefs.GetInt(add_clock) == 0){
 	    PlayerPrefs.SetInt(add_clock, 1);
 		PlayerPrefs.Save();
-		Object add_clock_pref = Instantiate(add_guns_pref, new Vector3(0,0,-4), Quaternion.identity);	
+		Instantiate(add_guns_pref, new Vector3(0,0,-4), Quaternion.identity);	
 		}
 		if(score > 4999 && PlayerPrefs.GetInt(add_horlazer) == 0){
 	    PlayerPrefs.SetInt(add_horlazer, 1);
 		PlayerPrefs.Save();
-		Object add_horlazer_pref = Instantiate(add_guns_pref, new Vector3(0,0,-4), Quaternion.identity);	
+		Instantiate(add_guns_pref, new Vector3(0,0,-4), Quaternion.identity);	
 		}
 		if(score > 9999 && PlayerPrefs.GetInt(add_krestlazer) == 0){
 	    PlayerPrefs.SetInt(add_krestlazer, 1);
 		PlayerPrefs.Save();
-		Object add_krestlazer_pref = Instantiate(add_guns_pref, new Vector3(0,0,-4), Quaternion.identity);	
+		Instantiate(add_guns_pref, new Vector3(0,0,-4), Quaternion.identity);	
 		}
 		if(score > 14999 && PlayerPrefs.GetInt(add_bomb) == 0){
 	    PlayerPrefs.SetInt(add_bomb, 1);
 		PlayerPrefs.Save();
-		Object add_bomb_pref = Instantiate(add_guns_pref, new Vector3(0,0,-4), Quaternion.identity);	
+		Instantiate(add_guns_pref, new Vector3(0,0,-4), Quaternion.identity);	
 		}
 		
 	timer_top -= Time.deltaTime;
@@ -154,28 +154,28 @@ public class Mission_Main_camera : MonoBehaviour {
 				score += plusScore;
 				Destroy(hit.transform.gameObject);//Разрушение метеорита
 				Vector3 plus20_pos = hit.transform.position;
-				Object plus20_score = Instantiate(plus20_pref,plus20_pos, Quaternion.identity);//20 Визуально
+				Instantiate(plus20_pref,plus20_pos, Quaternion.identity);//20 Визуально
 				combo_count = combo_count+1;//Сумма комбо
 		
 				//!Бонусы!
 				random_stop_time = Random.Range(1,15);//Временный стоп
 				if(random_stop_time == 7 && stop_time_on != 1 && PlayerPrefs.GetInt("allscores")>2999){
-				Object stop_time = Instantiate(stop_time_pref, new Vector3(missx,missy,-3f), Quaternion.identity);
+				Instantiate(stop_time_pref, new Vector3(missx,missy,-3f), Quaternion.identity);
 				stop_time_on = 1;//Для того что бы не было время 2 раза
 				}
 				
 				if(random_stop_time == 8 && bomb_on != 1 && PlayerPrefs.GetInt("allscores")>14999){
-				Object bomba = Instantiate(bomb_pref, new Vector3(missx,missy,-3f), Quaternion.identity);//Бомбу
+				Instantiate(bomb_pref, new Vector3(missx,missy,-3f), Quaternion.identity);//Бомбу
 				bomb_on = 1;//Для того что бы не было время 2 раза
 				}
 				
 				if(random_stop_time == 9 && laser_on != 1 && PlayerPrefs.GetInt("allscores")>4999){
-				Object laser = Instantiate(laser_pref, new Vector3(missx,missy,-3f), Quaternion.identity);//Горизонт Лазер
+				Instantiate(laser_pref, new Vector3(missx,missy,-3f), Quaternion.identity);//Горизонт Лазер
 				laser_on = 1;//Для того что бы не было время 2 раза
 				}
 				
 				if(random_stop_time == 10 && laser2_on != 1 && PlayerPrefs.GetInt("allscores")>9999){
-				Object laser2 = Instantiate(laser2_pref, new Vector3(missx,missy,-3f), Quaternion.identity);//Крест Лазер
+				Instantiate(laser2_pref, new Vector3(missx,missy,-3f), Quaternion.identity);//Крест Лазер
 				laser2_on = 1;//Для того что бы не было время 2 раза
 				}
 				
@@ -210,7 +210,7 @@ public class Mission_Main_camera : MonoBehaviour {
 				}
 				else
 				{//Нельзя убить мегобосса до тех пор пока не будет убиты маленькие боссы
-				Object block_pref1 = Instantiate(block_pref,new Vector3(missx,missy,2f), Quaternion.identity);
+				Instantiate(block_pref,new Vector3(missx,missy,2f), Quaternion.identity);
 						
 					}
 			
@@ -224,24 +224,24 @@ public class Mission_Main_camera : MonoBehaviour {
 				score += plusScore;
 				Destroy(hit.transform.gameObject);
 				Vector3 plus20_pos = hit.transform.position;
-				Object plus20_score = Instantiate(plus20_pref,plus20_pos, Quaternion.identity);
+				Instantiate(plus20_pref,plus20_pos, Quaternion.identity);
 				combo_count = combo_count+1;
 		
 				random_stop_time = Random.Range(1,15);
 				if(random_stop_time == 7 && stop_time_on != 1 && PlayerPrefs.GetInt("allscores")>2999){
-				Object stop_time = Instantiate(stop_time_pref, new Vector3(missx,missy,-3f), Quaternion.identity);
+				Instantiate(stop_time_pref, new Vector3(missx,missy,-3f), Quaternion.identity);
 				stop_time_on = 1;
 				}
 				if(random_stop_time == 8 && bomb_on != 1 && PlayerPrefs.GetInt("allscores")>14999){
-				Object bomba = Instantiate(bomb_pref, new Vector3(missx,missy,-3f), Quaternion.identity);
+				Instantiate(bomb_pref, new Vector3(missx,missy,-3f), Quaternion.identity);
 				bomb_on = 1;
 				}
 				if(random_stop_time == 9 && laser_on != 1 && PlayerPrefs.GetInt("allscores")>4999){
-				Object laser = Instantiate(laser_pref, new Vector3(missx,missy,-3f), Quaternion.identity);
+				Instantiate(laser_pref, new Vector3(missx,missy,-3f), Quaternion.identity);
 				laser_on = 1;
 				}
 				if(random_stop_time == 10 && laser2_on != 1 && PlayerPrefs.GetInt("allscores")>9999){
-				Object laser2 = Instantiate(laser2_pref, new Vector3(missx,missy,-3f), Quaternion.identity);
+				Instantiate(laser2_pref, new Vector3(missx,missy,-3f), Quaternion.identity);
 				laser2_on = 1;
 				}
 						StartCoroutine(time_combo());
@@ -266,25 +266,25 @@ public class Mission_Main_camera : MonoBehaviour {
 				plusScore = 20;
 				score += plusScore;
 				Vector3 plus20_pos = hit.transform.position;
-				Object plus20_score = Instantiate(plus20_pref,plus20_pos, Quaternion.identity);
+				Instantiate(plus20_pref,plus20_pos, Quaternion.identity);
 				combo_count = combo_count+1;
 				
 				//бонусы
 				random_stop_time = Random.Range(1,15);
 				if(random_stop_time == 7 && stop_time_on != 1 && PlayerPrefs.GetInt("allscores")>2999){
-				Object stop_time = Instantiate(stop_time_pref, new Vector3(missx,missy,-3f), Quaternion.identity);
+				Instantiate(stop_time_pref, new Vector3(missx,missy,-3f), Quaternion.identity);
 				stop_time_on = 1;
 				}
 				if(random_stop_time == 8 && bomb_on != 1 && PlayerPrefs.GetInt("allscores")>14999){
-				Object bomba = Instantiate(bomb_pref, new Vector3(missx,missy,-3f), Quaternion.identity);
+				Instantiate(bomb_pref, new Vector3(missx,missy,-3f), Quaternion.identity);
 				bomb_on = 1;
 				}
 				if(random_stop_time == 9 && laser_on != 1 && PlayerPrefs.GetInt("allscores")>4999){
-				Object laser = Instantiate(laser_pref, new Vector3(missx,missy,-3f), Quaternion.identity);
+				Instantiate(laser_pref, new Vector3(missx,missy,-3f), Quaternion.identity);
 				laser_on = 1;
 				}
 				if(random_stop_time == 10 && laser2_on != 1 && PlayerPrefs.GetInt("allscores")>9999){
-				Object laser2 = Instantiate(laser2_pref, new Vector3(missx,missy,-3f), Quaternion.identity);
+				Instantiate(laser2_pref, new Vector3(missx,missy,-3f), Quaternion.identity);
 				laser2_on = 1;
 				}
 			  }
@@ -294,14 +294,14 @@ public class Mission_Main_camera : MonoBehaviour {
 				//Временный стоп бонус
 				if(hit.collider.name== "Stop_t(Clone)"){
 				Destroy(hit.transform.gameObject);
-				Object stop_time1 = Instantiate(stop_time1_pref,new Vector3(missx,missy,2f), Quaternion.identity);
+				Instantiate(stop_time1_pref,new Vector3(missx,missy,2f), Quaternion.identity);
 				}
 				//Пауза
 				if(hit.collider.name== "Paused" || hit.collider.name== "Paused(Clone)"){
 					
 				Time.timeScale = 0f;	
 				Destroy(hit.transform.gameObject);
-				Object pause = Instantiate(pause_menu_pref, new Vector3(0,0,-4), Quaternion.identity);
+				Instantiate(pause_menu_pref, new Vector3(0,0,-4), Quaternion.identity);
 				}
 				
 				//!Уничтожаем чужие объкты!
@@ -313,26 +313,26 @@ public class Mission_Main_camera : MonoBehaviour {
 				AudioSource.PlayClipAtPoint(black_hole_sound, transform.position);
 				
 				if(combo_count == 3){//Если было комбо
-				Object combo3 = Instantiate(combo3_pref,new Vector3(missx,missy,2f), Quaternion.identity);
+				Instantiate(combo3_pref,new Vector3(missx,missy,2f), Quaternion.identity);
 				score += combo3_score;
 				}
 				if(combo_count == 4){
-				Object combo4 = Instantiate(combo4_pref,new Vector3(missx,missy,2f), Quaternion.identity);
+				Instantiate(combo4_pref,new Vector3(missx,missy,2f), Quaternion.identity);
 				score += combo4_score;
 				}
 				if(combo_count == 5){
-				Object combo5 = Instantiate(combo5_pref,new Vector3(missx,missy,2f), Quaternion.identity);
+				Instantiate(combo5_pref,new Vector3(missx,missy,2f), Quaternion.identity);
 				score += combo5_score;
 				}
 				if(combo_count == 6){
-				Object combo6 = Instantiate(combo6_pref,new Vector3(missx,missy,2f), Quaternion.identity);
+				Instantiate(combo6_pref,new Vector3(missx,missy,2f), Quaternion.identity);
 				score += combo6_score;
 				}
 						
 				combo_count = 0;//Комбо не будет
 				miss_count = miss_count+1;//Промах засчитывается
 						
-				Object minus1001_pos = Instantiate(minus100_pref,new Vector3(missx,missy,-1f), Quaternion.identity);
+				Instantiate(minus100_pref,new Vector3(missx,missy,-1f), Quaternion.identity);
 				
 				}
 				//Корабль
@@ -340,30 +340,30 @@ public class Mission_Main_camera : MonoBehaviour {
 				score -= 100;
 					
 				if(combo_count == 3){
-				Object combo3 = Instantiate(combo3_pref,new Vector3(missx,missy,2f), Quaternion.identity);
+				Instantiate(combo3_pref,new Vector3(missx,missy,2f), Quaternion.identity);
 				score += combo3_score;
 					}
 				if(combo_count == 4){
-				Object combo4 = Instantiate(combo4_pref,new Vector3(missx,missy,2f), Quaternion.identity);
+				Instantiate(combo4_pref,new Vector3(missx,missy,2f), Quaternion.identity);
 				score += combo4_score;
 					}
 				if(combo_count == 5){
-				Object combo5 = Instantiate(combo5_pref,new Vector3(missx,missy,2f), Quaternion.identity);
+				Instantiate(combo5_pref,new Vector3(missx,missy,2f), Quaternion.identity);
 				score += combo5_score;
 					}
 				if(combo_count == 6){
-				Object combo6 = Instantiate(combo6_pref,new Vector3(missx,missy,2f), Quaternion.identity);
+				Instantiate(combo6_pref,new Vector3(missx,missy,2f), Quaternion.identity);
 				score += combo6_score;
 					}
 						
 				combo_count = 0;
 				miss_count = miss_count+1;
 						
-				Object minus1001_pos = Instantiate(minus100_pref,new Vector3(missx,missy,-1f), Quaternion.identity);
+				Instantiate(minus100_pref,new Vector3(missx,missy,-1f), Quaternion.identity);
 				
-				Object ship_ring = Instantiate(ship_ring_pref, miss, Quaternion.identity);
-				Object ship_part = Instantiate(ship_part_pref, miss, Quaternion.identity);
-				Object ship_pref1 = Instantiate(ship_pref,miss, Quaternion.identity);
+				Instantiate(ship_ring_pref, miss, Quaternion.identity);
+				Instantiate(ship_part_pref, miss, Quaternion.identity);
+				Instantiate(ship_pref,miss, Quaternion.identity);
 				Destroy(hit.transform.gameObject);	
 				}
 				//Бомба
@@ -391,19 +391,19 @@ public class Mission_Main_camera : MonoBehaviour {
 				score += plusScore ;
 				combo_count = combo_count+1;
 				Vector3 plus60_pos = col.rigidbody.transform.position;	
-				Object plus60_score = Instantiate(plus20_pref,plus60_pos, Quaternion.identity);
+				Instantiate(plus20_pref,plus60_pos, Quaternion.identity);
 				StartCoroutine(time_combo());
 				random_stop_time = Random.Range(1,15);
 				if(random_stop_time == 7 && stop_time_on != 1 && PlayerPrefs.GetInt("allscores")>2999){
-				Object stop_time = Instantiate(stop_time_pref, plus60_pos, Quaternion.identity);
+				Instantiate(stop_time_pref, plus60_pos, Quaternion.identity);
 				stop_time_on = 1;
 				}
 				if(random_stop_time == 9 && laser_on != 1 && PlayerPrefs.GetInt("allscores")>4999){
-				Object laser = Instantiate(laser_pref, new Vector3( col.rigidbody.transform.position.x,  col.rigidbody.transform.position.y,-3f), Quaternion.identity);
+				Instantiate(laser_pref, new Vector3( col.rigidbody.transform.position.x,  col.rigidbody.transform.position.y,-3f), Quaternion.identity);
 				laser_on = 1;
 				}
 				if(random_stop_time == 10 && laser2_on != 1 && PlayerPrefs.GetInt("allscores")>9999){
-				Object laser2 = Instantiate(laser2_pref, new Vector3( col.rigidbody.transform.position.x,  col.rigidbody.transform.position.y,-3f), Quaternion.identity);
+				Instantiate(laser2_pref, new Vector3( col.rigidbody.transform.position.x,  col.rigidbody.transform.position.y,-3f), Quaternion.identity);
 				laser2_on = 1;
 				}
 				//!УНИЧТОЖЕНИЕ РАССТРЕЛ!
@@ -412,7 +412,7 @@ public class Mission_Main_camera : MonoBehaviour {
 						
 				}
 				}
-				Object bomba1 = Instantiate(bomb1_pref,miss,Quaternion.identity);
+				Instantiate(bomb1_pref,miss,Quaternion.identity);
 				Instantiate(bbs,hit.transform.position,transform.rotation);	
 				Destroy(hit.transform.gameObject);
 				}
@@ -420,7 +420,7 @@ public class Mission_Main_camera : MonoBehaviour {
 				if(hit.collider.name== "Laser(Clone)"){
 				//I. ОБРАБОТЧИК
 				Destroy(hit.transform.gameObject);
-				Object laser_goriz = Instantiate(laser_goriz_pref,new Vector3(missx,missy,0f), Quaternion.identity);
+				Instantiate(laser_goriz_pref,new Vector3(missx,missy,0f), Quaternion.identity);
 				RaycastHit[] hit2 = Physics.SphereCastAll(new Vector3(missx-2.5f,missy,1f),0.8f, -transform.right);
 				foreach (RaycastHit hitt in hit2 ){
 				if(hitt.collider.name== "Enemy(Clone)"){
@@ -431,19 +431,19 @@ public class Mission_Main_camera : MonoBehaviour {
 				score += plusScore;
 				combo_count = combo_count+1;
 				Vector3 plus20_pos = hitt.transform.position;	
-				Object plus20_score = Instantiate(plus20_pref,plus20_pos, Quaternion.identity);
+				Instantiate(plus20_pref,plus20_pos, Quaternion.identity);
 				StartCoroutine(time_combo());
 				random_stop_time = Random.Range(1,15);
 				if(random_stop_time == 7 && stop_time_on != 1 && PlayerPrefs.GetInt("allscores")>2999){
-				Object stop_time = Instantiate(stop_time_pref, new Vector3(hitt.transform.position.x,hitt.transform.position.y,-3f), Quaternion.identity);
+				Instantiate(stop_time_pref, new Vector3(hitt.transform.position.x,hitt.transform.position.y,-3f), Quaternion.identity);
 				stop_time_on = 1;
 				}
 				if(random_stop_time == 8 && bomb_on != 1 && PlayerPrefs.GetInt("allscores")>14999){
-				Object bomba = Instantiate(bomb_pref, new Vector3(hitt.transform.position.x,hitt.transform.position.y,-3f), Quaternion.identity);
+				Instantiate(bomb_pref, new Vector3(hitt.transform.position.x,hitt.transform.position.y,-3f), Quaternion.identity);
 				bomb_on = 1;
 				}
 				if(random_stop_time == 10 && laser2_on != 1 && PlayerPrefs.GetInt("allscores")>9999){
-				Object laser2 = Instantiate(laser2_pref, new Vector3(hitt.transform.position.x,hitt.transform.position.y,-3f), Quaternion.identity);
+				Instantiate(laser2_pref, new Vector3(hitt.transform.position.x,hitt.transform.position.y,-3f), Quaternion.identity);
 				laser2_on = 1;
 				}
 				Destroy(hitt.collider.gameObject);
@@ -456,19 +456,19 @@ public class Mission_Main_camera : MonoBehaviour {
 				score += plusScore;
 				combo_count = combo_count+1;
 				Vector3 plus20_pos = hitt.transform.position;	
-				Object plus20_score = Instantiate(plus20_pref,plus20_pos, Quaternion.identity);
+				Instantiate(plus20_pref,plus20_pos, Quaternion.identity);
 				StartCoroutine(time_combo());
 				random_stop_time = Random.Range(1,15);
 				if(random_stop_time == 7 && stop_time_on != 1 && PlayerPrefs.GetInt("allscores")>2999){
-				Object stop_time = Instantiate(stop_time_pref, new Vector3(hitt.transform.position.x,hitt.transform.position.y,-3f), Quaternion.identity);
+				Instantiate(stop_time_pref, new Vector3(hitt.transform.position.x,hitt.transform.position.y,-3f), Quaternion.identity);
 				stop_time_on = 1;
 				}
 				if(random_stop_time == 8 && bomb_on != 1 && PlayerPrefs.GetInt("allscores")>14999){
-				Object bomba = Instantiate(bomb_pref, new Vector3(hitt.transform.position.x,hitt.transform.position.y,-3f), Quaternion.identity);
+				Instantiate(bomb_pref, new Vector3(hitt.transform.position.x,hitt.transform.position.y,-3f), Quaternion.identity);
 				bomb_on = 1;
 				}
 				if(random_stop_time == 10 && laser2_on != 1 && PlayerPrefs.GetInt("allscores")>9999){
-				Object laser2 = Instantiate(laser2_pref, new Vector3(hitt.transform.position.x,hitt.transform.position.y,-3f), Quaternion.identity);
+				Instantiate(laser2_pref, new Vector3(hitt.transform.position.x,hitt.transform.position.y,-3f), Quaternion.identity);
 				laser2_on = 1;
 				}
 				Destroy(hitt.collider.gameObject);
@@ -485,19 +485,19 @@ public class Mission_Main_camera : MonoBehaviour {
 				score += plusScore;
 				combo_count = combo_count+1;
 				Vector3 plus20_pos = hitt3.transform.position;
-				Object plus20_score = Instantiate(plus20_pref,plus20_pos, Quaternion.identity);
+				Instantiate(plus20_pref,plus20_pos, Quaternion.identity);
 				StartCoroutine(time_combo());
 				random_stop_time = Random.Range(1,15);
 				if(random_stop_time == 7 && stop_time_on != 1 && PlayerPrefs.GetInt("allscores")>2999){
-				Object stop_time = Instantiate(stop_time_pref, new Vector3(hitt3.transform.position.x,hitt3.transform.position.y,-3f), Quaternion.identity);
+				Instantiate(stop_time_pref, new Vector3(hitt3.transform.position.x,hitt3.transform.position.y,-3f), Quaternion.identity);
 				stop_time_on = 1;
 				}
 				if(random_stop_time == 8 && bomb_on != 1 && PlayerPrefs.GetInt("allscores")>14999){
-				Object bomba = Instantiate(bomb_pref, new Vector3(hitt3.transform.position.x,hitt3.transform.position.y,-3f), Quaternion.identity);
+				Instantiate(bomb_pref, new Vector3(hitt3.transform.position.x,hitt3.transform.position.y,-3f), Quaternion.identity);
 				bomb_on = 1;
 				}
 				if(random_stop_time == 10 && laser2_on != 1 && PlayerPrefs.GetInt("allscores")>9999){
-				Object laser2 = Instantiate(laser2_pref, new Vector3(hitt3.transform.position.x,hitt3.transform.position.y,-3f), Quaternion.identity);
+				Instantiate(laser2_pref, new Vector3(hitt3.transform.position.x,hitt3.transform.position.y,-3f), Quaternion.identity);
 				laser2_on = 1;
 				}
 				Destroy(hitt3.collider.gameObject);
@@ -510,19 +510,19 @@ public class Mission_Main_camera : MonoBehaviour {
 				score += plusScore;
 				combo_count = combo_count+1;
 				Vector3 plus20_pos = hitt3.transform.position;	
-				Object plus20_score = Instantiate(plus20_pref,plus20_pos, Quaternion.identity);
+				Instantiate(plus20_pref,plus20_pos, Quaternion.identity);
 				StartCoroutine(time_combo());
 				random_stop_time = Random.Range(1,15);
 				if(random_stop_time == 7 && stop_time_on != 1 && PlayerPrefs.GetInt("allscores")>2999){
-				Object stop_time = Instantiate(stop_time_pref, new Vector3(hitt3.transform.position.x,hitt3.transform.position.y,-3f), Quaternion.identity);
+				Instantiate(stop_time_pref, new Vector3(hitt3.transform.position.x,hitt3.transform.position.y,-3f), Quaternion.identity);
 				stop_time_on = 1;
 				}
 				if(random_stop_time == 8 && bomb_on != 1 && PlayerPrefs.GetInt("allscores")>14999){
-				Object bomba = Instantiate(bomb_pref, new Vector3(hitt3.transform.position.x,hitt3.transform.position.y,-3f), Quaternion.identity);
+				Instantiate(bomb_pref, new Vector3(hitt3.transform.position.x,hitt3.transform.position.y,-3f), Quaternion.identity);
 				bomb_on = 1;
 				}
 				if(random_stop_time == 10 && laser2_on != 1 && PlayerPrefs.GetInt("allscores")>9999){
-				Object laser2 = Instantiate(laser2_pref, new Vector3(hitt3.transform.position.x,hitt3.transform.position.y,-3f), Quaternion.identity);
+				Instantiate(laser2_pref, new Vector3(hitt3.transform.position.x,hitt3.transform.position.y,-3f), Quaternion.identity);
 				laser2_on = 1;
 				}
 				Destroy(hitt3.collider.gameObject);
@@ -534,8 +534,8 @@ public class Mission_Main_camera : MonoBehaviour {
 						
 				if(hit.collider.name== "Laser2(Clone)"){
 				Destroy(hit.transform.gameObject);
-				Object laser_goriz = Instantiate(laser_goriz_pref,new Vector3(missx,missy,0f), Quaternion.identity);
-				Object laser_ver = Instantiate(laser_vert_pref,new Vector3(missx,missy,0f), Quaternion.identity);
+				Instantiate(laser_goriz_pref,new Vector3(missx,missy,0f), Quaternion.identity);
+				Instantiate(laser_vert_pref,new Vector3(missx,missy,0f), Quaternion.identity);
 				RaycastHit[] hit4 = Physics.SphereCastAll(new Vector3(missx-2.5f,missy,1f),0.8f, -transform.right);
 				foreach (RaycastHit hitt4 in hit4 ){
 				if(hitt4.collider.name== "Enemy(Clone)"){
@@ -545,19 +545,19 @@ public class Mission_Main_camera : MonoBehaviour {
 				score += plusScore;
 				combo_count = combo_count+1;
 				Vector3 plus20_pos = hitt4.transform.position;	
-				Object plus20_score = Instantiate(plus20_pref,plus20_pos, Quaternion.identity);
+				Instantiate(plus20_pref,plus20_pos, Quaternion.identity);
 				StartCoroutine(time_combo());
 				random_stop_time = Random.Range(1,15);
 				if(random_stop_time == 7 && stop_time_on != 1 && PlayerPrefs.GetInt("allscores")>2999){
-				Object stop_time = Instantiate(stop_time_pref, new Vector3(hitt4.transform.position.x,hitt4.transform.position.y,-3f), Quaternion.identity);
+				Instantiate(stop_time_pref, new Vector3(hitt4.transform.position.x,hitt4.transform.position.y,-3f), Quaternion.identity);
 				stop_time_on = 1;
 				}
 				if(random_stop_time == 8 && bomb_on != 1 && PlayerPrefs.GetInt("allscores")>14999){
-				Object bomba = Instantiate(bomb_pref, new Vector3(hitt4.transform.position.x,hitt4.transform.position.y,-3f), Quaternion.identity);
+				Instantiate(bomb_pref, new Vector3(hitt4.transform.position.x,hitt4.transform.position.y,-3f), Quaternion.identity);
 				bomb_on = 1;
 				}
 				if(random_stop_time == 9 && laser_on != 1 && PlayerPrefs.GetInt("allscores")>4999){
-				Object laser = Instantiate(laser_pref, new Vector3(hitt4.transform.position.x,hitt4.transform.position.y,-3f), Quaternion.identity);
+				Instantiate(laser_pref, new Vector3(hitt4.transform.position.x,hitt4.transform.position.y,-3f), Quaternion.identity);
 				laser_on = 1;
 				}
 				Destroy(hitt4.collider.gameObject);
@@ -570,19 +570,19 @@ public class Mission_Main_camera : MonoBehaviour {
 				score += plusScore;
 				combo_count = combo_count+1;
 				Vector3 plus20_pos = hitt4.transform.position;	
-				Object plus20_score = Instantiate(plus20_pref,plus20_pos, Quaternion.identity);
+				Instantiate(plus20_pref,plus20_pos, Quaternion.identity);
 				StartCoroutine(time_combo());
 				random_stop_time = Random.Range(1,15);
 				if(random_stop_time == 7 && stop_time_on != 1 && PlayerPrefs.GetInt("allscores")>2999){
-				Object stop_time = Instantiate(stop_time_pref, new Vector3(hitt4.transform.position.x,hitt4.transform.position.y,-3f), Quaternion.identity);
+				Instantiate(stop_time_pref, new Vector3(hitt4.transform.position.x,hitt4.transform.position.y,-3f), Quaternion.identity);
 				stop_time_on = 1;
 				}
 				if(random_stop_time == 8 && bomb_on != 1 && PlayerPrefs.GetInt("allscores")>14999){
-				Object bomba = Instantiate(bomb_pref, new Vector3(hitt4.transform.position.x,hitt4.transform.position.y,-3f), Quaternion.identity);
+				Instantiate(bomb_pref, new Vector3(hitt4.transform.position.x,hitt4.transform.position.y,-3f), Quaternion.identity);
 				bomb_on = 1;
 				}
 				if(random_stop_time == 9 && laser_on != 1 && PlayerPrefs.GetInt("allscores")>4999){
-				Object laser = Instantiate(laser_pref, new Vector3(hitt4.transform.position.x,hitt4.transform.position.y,-3f), Quaternion.identity);
+				Instantiate(laser_pref, new Vector3(hitt4.transform.position.x,hitt4.transform.position.y,-3f), Quaternion.identity);
 				laser_on = 1;
 				}
 				Destroy(hitt4.collider.gameObject);
@@ -599,19 +599,19 @@ public class Mission_Main_camera : MonoBehaviour {
 				score += plusScore;
 				combo_count = combo_count+1;
 				Vector3 plus20_pos = hitt5.transform.position;	
-				Object plus20_score = Instantiate(plus20_pref,plus20_pos, Quaternion.identity);
+				Instantiate(plus20_pref,plus20_pos, Quaternion.identity);
 				StartCoroutine(time_combo());
 				random_stop_time = Random.Range(1,15);
 				if(random_stop_time == 7 && stop_time_on != 1 && PlayerPrefs.GetInt("allscores")>2999){
-				Object stop_time = Instantiate(stop_time_pref, new Vector3(hitt5.transform.position.x,hitt5.transform.position.y,-3f), Quaternion.identity);
+				Instantiate(stop_time_pref, new Vector3(hitt5.transform.position.x,hitt5.transform.position.y,-3f), Quaternion.identity);
 				stop_time_on = 1;
 				}
 				if(random_stop_time == 8 && bomb_on != 1 && PlayerPrefs.GetInt("allscores")>14999){
-				Object bomba = Instantiate(bomb_pref, new Vector3(hitt5.transform.position.x,hitt5.transform.position.y,-3f), Quaternion.identity);
+				Instantiate(bomb_pref, new Vector3(hitt5.transform.position.x,hitt5.transform.position.y,-3f), Quaternion.identity);
 				bomb_on = 1;
 				}
 				if(random_stop_time == 9 && laser_on != 1 && PlayerPrefs.GetInt("allscores")>4999){
-				Object laser = Instantiate(laser_pref, new Vector3(hitt5.transform.position.x,hitt5.transform.position.y,-3f), Quaternion.identity);
+				Instantiate(laser_pref, new Vector3(hitt5.transform.position.x,hitt5.transform.position.y,-3f), Quaternion.identity);
 				laser_on = 1;
 				}
 				Destroy(hitt5.collider.gameObject);
@@ -624,19 +624,19 @@ public class Mission_Main_camera : MonoBehaviour {
 				score += plusScore;
 				combo_count = combo_count+1;
 				Vector3 plus20_pos = hitt5.transform.position;	
-				Object plus20_score = Instantiate(plus20_pref,plus20_pos, Quaternion.identity);
+				Instantiate(plus20_pref,plus20_pos, Quaternion.identity);
 				StartCoroutine(time_combo());
 				random_stop_time = Random.Range(1,15);
 				if(random_stop_time == 7 && stop_time_on != 1 && PlayerPrefs.GetInt("allscores")>2999){
-				Object stop_time = Instantiate(stop_time_pref, new Vector3(hitt5.transform.position.x,hitt5.transform.position.y,-3f), Quaternion.identity);
+				Instantiate(stop_time_pref, new Vector3(hitt5.transform.position.x,hitt5.transform.position.y,-3f), Quaternion.identity);
 				stop_time_on = 1;
 				}
 				if(random_stop_time == 8 && bomb_on != 1 && PlayerPrefs.GetInt("allscores")>14999){
-				Object bomba = Instantiate(bomb_pref, new Vector3(hitt5.transform.position.x,hitt5.transform.position.y,-3f), Quaternion.identity);
+				Instantiate(bomb_pref, new Vector3(hitt5.transform.position.x,hitt5.transform.position.y,-3f), Quaternion.identity);
 				bomb_on = 1;
 				}
 				if(random_stop_time == 9 && laser_on != 1 && PlayerPrefs.GetInt("allscores")>4999){
-				Object laser = Instantiate(laser_pref, new Vector3(hitt5.transform.position.x,hitt5.transform.position.y,-3f), Quaternion.identity);
+				Instantiate(laser_pref, new Vector3(hitt5.transform.position.x,hitt5.transform.position.y,-3f), Quaternion.identity);
 				laser_on = 1;
 				}
 				Destroy(hitt5.collider.gameObject);
@@ -655,19 +655,19 @@ public class Mission_Main_camera : MonoBehaviour {
 				combo_count = combo_count+1;
 				Vector3 plus20_pos = hitt6.transform.position;	
 				Destroy(hitt6.collider.gameObject);
-				Object plus20_score = Instantiate(plus20_pref,plus20_pos, Quaternion.identity);
+				Instantiate(plus20_pref,plus20_pos, Quaternion.identity);
 				StartCoroutine(time_combo());
 				random_stop_time = Random.Range(1,15);
 				if(random_stop_time == 7 && stop_time_on != 1 && PlayerPrefs.GetInt("allscores")>2999){
-				Object stop_time = Instantiate(stop_time_pref, new Vector3(hitt6.transform.position.x,hitt6.transform.position.y,-3f), Quaternion.identity);
+				Instantiate(stop_time_pref, new Vector3(hitt6.transform.position.x,hitt6.transform.position.y,-3f), Quaternion.identity);
 				stop_time_on = 1;
 				}
 				if(random_stop_time == 8 && bomb_on != 1 && PlayerPrefs.GetInt("allscores")>14999){
-				Object bomba = Instantiate(bomb_pref, new Vector3(hitt6.transform.position.x,hitt6.transform.position.y,-3f), Quaternion.identity);
+				Instantiate(bomb_pref, new Vector3(hitt6.transform.position.x,hitt6.transform.position.y,-3f), Quaternion.identity);
 				bomb_on = 1;
 				}
 				if(random_stop_time == 9 && laser_on != 1 && PlayerPrefs.GetInt("allscores")>4999){
-				Object laser = Instantiate(laser_pref, new Vector3(hitt6.transform.position.x,hitt6.transform.position.y,-3f), Quaternion.identity);
+				Instantiate(laser_pref, new Vector3(hitt6.transform.position.x,hitt6.transform.position.y,-3f), Quaternion.identity);
 				laser_on = 1;
 				}
 				time_lvl = timer_top;
@@ -680,19 +680,19 @@ public class Mission_Main_camera : MonoBehaviour {
 				combo_count = combo_count+1;
 				Vector3 plus20_pos = hitt6.transform.position;	
 				Destroy(hitt6.collider.gameObject);
-				Object plus20_score = Instantiate(plus20_pref,plus20_pos, Quaternion.identity);
+				Instantiate(plus20_pref,plus20_pos, Quaternion.identity);
 				StartCoroutine(time_combo());
 				random_stop_time = Random.Range(1,15);
 				if(random_stop_time == 7 && stop_time_on != 1 && PlayerPrefs.GetInt("allscores")>2999){
-				Object stop_time = Instantiate(stop_time_pref, new Vector3(hitt6.transform.position.x,hitt6.transform.position.y,-3f), Quaternion.identity);
+				Instantiate(stop_time_pref, new Vector3(hitt6.transform.position.x,hitt6.transform.position.y,-3f), Quaternion.identity);
 				stop_time_on = 1;
 				}
 				if(random_stop_time == 8 && bomb_on != 1 && PlayerPrefs.GetInt("allscores")>14999){
-				Object bomba = Instantiate(bomb_pref, new Vector3(hitt6.transform.position.x,hitt6.transform.position.y,-3f), Quaternion.identity);
+				Instantiate(bomb_pref, new Vector3(hitt6.transform.position.x,hitt6.transform.position.y,-3f), Quaternion.identity);
 				bomb_on = 1;
 				}
 				if(random_stop_time == 9 && laser_on != 1 && PlayerPrefs.GetInt("allscores")>4999){
-				Object laser = Instantiate(laser_pref, new Vector3(hitt6.transform.position.x,hitt6.transform.position.y,-3f), Quaternion.identity);
+				Instantiate(laser_pref, new Vector3(hitt6.transform.position.x,hitt6.transform.position.y,-3f), Quaternion.identity);
 				laser_on = 1;
 				}
 				time_lvl = timer_top;
@@ -710,19 +710,19 @@ public class Mission_Main_camera : MonoBehaviour {
 				combo_count = combo_count+1;
 				Vector3 plus20_pos = hitt7.transform.position;	
 				Destroy(hitt7.collider.gameObject);
-				Object plus20_score = Instantiate(plus20_pref,plus20_pos, Quaternion.identity);
+				Instantiate(plus20_pref,plus20_pos, Quaternion.identity);
 				StartCoroutine(time_combo());
 				random_stop_time = Random.Range(1,15);
 				if(random_stop_time == 7 && stop_time_on != 1 && PlayerPrefs.GetInt("allscores")>2999){
-				Object stop_time = Instantiate(stop_time_pref, new Vector3(hitt7.transform.position.x,hitt7.transform.position.y,-3f), Quaternion.identity);
+				Instantiate(stop_time_pref, new Vector3(hitt7.transform.position.x,hitt7.transform.position.y,-3f), Quaternion.identity);
 				stop_time_on = 1;
 				}
 				if(random_stop_time == 8 && bomb_on != 1 && PlayerPrefs.GetInt("allscores")>14999){
-				Object bomba = Instantiate(bomb_pref, new Vector3(hitt7.transform.position.x,hitt7.transform.position.y,-3f), Quaternion.identity);
+				Instantiate(bomb_pref, new Vector3(hitt7.transform.position.x,hitt7.transform.position.y,-3f), Quaternion.identity);
 				bomb_on = 1;
 				}
 				if(random_stop_time == 9 && laser_on != 1 && PlayerPrefs.GetInt("allscores")>4999){
-				Object laser = Instantiate(laser_pref, new Vector3(hitt7.transform.position.x,hitt7.transform.position.y,-3f), Quaternion.identity);
+				Instantiate(laser_pref, new Vector3(hitt7.transform.position.x,hitt7.transform.position.y,-3f), Quaternion.identity);
 				laser_on = 1;
 				}
 				time_lvl = timer_top;
@@ -735,19 +735,19 @@ public class Mission_Main_camera : MonoBehaviour {
 				combo_count = combo_count+1;
 				Vector3 plus20_pos = hitt7.transform.position;	
 				Destroy(hitt7.collider.gameObject);
-				Object plus20_score = Instantiate(plus20_pref,plus20_pos, Quaternion.identity);
+				Instantiate(plus20_pref,plus20_pos, Quaternion.identity);
 				StartCoroutine(time_combo());
 				random_stop_time = Random.Range(1,15);
 				if(random_stop_time == 7 && stop_time_on != 1 && PlayerPrefs.GetInt("allscores")>2999){
-				Object stop_time = Instantiate(stop_time_pref, new Vector3(hitt7.transform.position.x,hitt7.transform.position.y,-3f), Quaternion.identity);
+				Instantiate(stop_time_pref, new Vector3(hitt7.transform.position.x,hitt7.transform.position.y,-3f), Quaternion.identity);
 				stop_time_on = 1;
 				}
 				if(random_stop_time == 8 && bomb_on != 1 && PlayerPrefs.GetInt("allscores")>14999){
-				Object bomba = Instantiate(bomb_pref, new Vector3(hitt7.transform.position.x,hitt7.transform.position.y,-3f), Quaternion.identity);
+				Instantiate(bomb_pref, new Vector3(hitt7.transform.position.x,hitt7.transform.position.y,-3f), Quaternion.identity);
 				bomb_on = 1;
 				}
 				if(random_stop_time == 9 && laser_on != 1 && PlayerPrefs.GetInt("allscores")>4999){
-				Object laser = Instantiate(laser_pref, new Vector3(hitt7.transform.position.x,hitt7.transform.position.y,-3f), Quaternion.identity);
+				Instantiate(laser_pref, new Vector3(hitt7.transform.position.x,hitt7.transform.position.y,-3f), Quaternion.identity);
 				laser_on = 1;
 				}
 				time_lvl = timer_top;
@@ -762,28 +762,28 @@ public class Mission_Main_camera : MonoBehaviour {
 				AudioSource.PlayClipAtPoint(miss_sound, transform.position);
 				
 				if(combo_count == 3){
-				Object combo3 = Instantiate(combo3_pref,new Vector3(missx,missy,2f), Quaternion.identity);
+				Instantiate(combo3_pref,new Vector3(missx,missy,2f), Quaternion.identity);
 				score += combo3_score;
 				}
 				if(combo_count == 4){
-				Object combo4 = Instantiate(combo4_pref,new Vector3(missx,missy,2f), Quaternion.identity);
+				Instantiate(combo4_pref,new Vector3(missx,missy,2f), Quaternion.identity);
 				score += combo4_score;
 				}
 				if(combo_count == 5){
-				Object combo5 = Instantiate(combo5_pref,new Vector3(missx,missy,2f), Quaternion.identity);
+				Instantiate(combo5_pref,new Vector3(missx,missy,2f), Quaternion.identity);
 				score += combo5_score;
 				}
 				if(combo_count == 6){
-				Object combo6 = Instantiate(combo6_pref,new Vector3(missx,missy,2f), Quaternion.identity);
+				Instantiate(combo6_pref,new Vector3(missx,missy,2f), Quaternion.identity);
 				score += combo6_score;
 				}
 						
 				combo_count = 0;
 				miss_count = miss_count+1;
 						
-				Object mrs1_pos = Instantiate(mrs,new Vector3(missx,missy,2f), Quaternion.identity);
+				Instantiate(mrs,new Vector3(missx,missy,2f), Quaternion.identity);
 						
-				Object minus60_pos = Instantiate(minus60_pref,new Vector3(missx,missy,2f), Quaternion.identity);
+				Instantiate(minus60_pref,new Vector3(missx,missy,2f), Quaternion.identity);
 				}
 			}
 		}
@@ -829,25 +829,25 @@ public class Mission_Main_camera : MonoBehaviour {
 	IEnumerator time_combo() {
 		yield return new WaitForSeconds(2);
 		if(combo_count == 3){
-			Object Quad_Combo3 = Instantiate(combo3_pref, miss, Quaternion.identity);
+			Instantiate(combo3_pref, miss, Quaternion.identity);
 			AudioSource.PlayClipAtPoint(combo_sound, transform.position);
 			combo_count = 0;
 			score += combo3_score;
 			}
 			if(combo_count == 4){
-			Object Quad_Combo4 = Instantiate(combo4_pref, miss, Quaternion.identity);
+			Instantiate(combo4_pref, miss, Quaternion.identity);
 			AudioSource.PlayClipAtPoint(combo_sound, transform.position);
 			combo_count = 0;
 			score += combo4_score;
 			}
 			if(combo_count == 5){
-			Object Quad_Combo5 = Instantiate(combo5_pref, miss, Quaternion.identity);
+			Instantiate(combo5_pref, miss, Quaternion.identity);
 			AudioSource.PlayClipAtPoint(combo_sound, transform.position);
 			combo_count = 0;
 			score += combo5_score;
 			}
 			if(combo_count >= 6){
-			Object Quad_Combo6 = Instantiate(combo6_pref, miss, Quaternion.identity);
+			Instantiate(combo6_pref, miss, Quaternion.identity);
 			AudioSource.PlayClipAtPoint(combo_sound, transform.position);
 			combo_count = 0;
 			score += combo6_score;

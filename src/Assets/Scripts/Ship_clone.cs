@@ -28,7 +28,7 @@ public class Ship_clone : MonoBehaviour
 						ds = Random.Range (1f, 30f);
 						
 						yield	return new WaitForSeconds(ds);						
-						GameObject ship = Instantiate (addship, new Vector3 (0, 0, 1), Quaternion.identity)  as GameObject;
+						Instantiate (addship, new Vector3 (0, 0, 1), Quaternion.identity);
 			
 		}
 }
