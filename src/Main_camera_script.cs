@@ -881,10 +881,10 @@ public class Main_camera_script : MonoBehaviour {
 		GUI.Label(new Rect(10, 10, 150, 50), "Score: " + score, style);	
 		GUI.Label(new Rect(Screen.width/5.5f, 10, 150, 50), "Level time: " + (int)timer_top, style);	
 
-		GUIStyle qwe = new GUIStyle();
-		qwe.alignment = TextAnchor.MiddleCenter;
-		qwe.normal.textColor = Color.white;
-		qwe.fontSize = (int)(21*resize);
+		GUIStyle progress_style = new GUIStyle();
+		progress_style.alignment = TextAnchor.MiddleCenter;
+		progress_style.normal.textColor = Color.white;
+		progress_style.fontSize = (int)(21*resize);
 
 		if(PlayerPrefs.GetInt(add_clock)==0)
 		{
@@ -892,7 +892,7 @@ public class Main_camera_script : MonoBehaviour {
 			GUI.DrawTexture(new Rect(Screen.width/2-Screen.width/7f, 2, Screen.width/25f, Screen.width/25f), ClockTexture, ScaleMode.StretchToFill, true, 10.0F);
 			GUI.DrawTexture(new Rect(Screen.width/2-Screen.width/10.4f, 10, Screen.width/4.2f, Screen.height/20), BlackTexture, ScaleMode.ScaleAndCrop, true, 10.0F);
 			GUI.DrawTexture(new Rect(Screen.width/2-Screen.width/10.4f, 10, ScoresWidth, Screen.height/20), ScoresTexture, ScaleMode.ScaleAndCrop, true, 10.0F);
-			GUI.Label(new Rect(Screen.width/2-Screen.width/10.4f, 10, Screen.width/4.2f, Screen.height/20), score + " for " + 3000, qwe);	
+			GUI.Label(new Rect(Screen.width/2-Screen.width/10.4f, 10, Screen.width/4.2f, Screen.height/20), score + " for " + 3000, progress_style);	
 		}
 
 		if(PlayerPrefs.GetInt(add_clock)==1 && PlayerPrefs.GetInt(add_horlazer)==0)
@@ -901,7 +901,7 @@ public class Main_camera_script : MonoBehaviour {
 			GUI.DrawTexture(new Rect(Screen.width/2-Screen.width/7f, 6, Screen.width/30f, Screen.width/30f), LaserHorTexture, ScaleMode.StretchToFill, true, 10.0F);
 			GUI.DrawTexture(new Rect(Screen.width/2-Screen.width/10.4f, 10, Screen.width/4.2f, Screen.height/20), BlackTexture, ScaleMode.ScaleAndCrop, true, 10.0F);
 			GUI.DrawTexture(new Rect(Screen.width/2-Screen.width/10.4f, 10, ScoresWidth, Screen.height/20), ScoresTexture, ScaleMode.ScaleAndCrop, true, 10.0F);
-			GUI.Label(new Rect(Screen.width/2-Screen.width/10.4f, 10, Screen.width/4.2f, Screen.height/20), score + " for " + 5000, qwe);
+			GUI.Label(new Rect(Screen.width/2-Screen.width/10.4f, 10, Screen.width/4.2f, Screen.height/20), score + " for " + 5000, progress_style);
 		}
 
 		if(PlayerPrefs.GetInt(add_clock)==1 && PlayerPrefs.GetInt(add_horlazer)==1 && PlayerPrefs.GetInt(add_krestlazer)==0)
@@ -910,7 +910,7 @@ public class Main_camera_script : MonoBehaviour {
 			GUI.DrawTexture(new Rect(Screen.width/2-Screen.width/7f, 6, Screen.width/30f, Screen.width/30f), LaserKrestTexture, ScaleMode.StretchToFill, true, 10.0F);
 			GUI.DrawTexture(new Rect(Screen.width/2-Screen.width/10.4f, 10, Screen.width/4.2f, Screen.height/20), BlackTexture, ScaleMode.ScaleAndCrop, true, 10.0F);
 			GUI.DrawTexture(new Rect(Screen.width/2-Screen.width/10.4f, 10, ScoresWidth, Screen.height/20), ScoresTexture, ScaleMode.ScaleAndCrop, true, 10.0F);
-			GUI.Label(new Rect(Screen.width/2-Screen.width/10.4f, 10, Screen.width/4.2f, Screen.height/20), score + " for " + 10000, qwe);
+			GUI.Label(new Rect(Screen.width/2-Screen.width/10.4f, 10, Screen.width/4.2f, Screen.height/20), score + " for " + 10000, progress_style);
 		}
 
 		if(PlayerPrefs.GetInt(add_clock)==1 && PlayerPrefs.GetInt(add_horlazer)==1 && PlayerPrefs.GetInt(add_krestlazer)==1  && PlayerPrefs.GetInt(add_bomb)==0)
@@ -919,7 +919,7 @@ public class Main_camera_script : MonoBehaviour {
 			GUI.DrawTexture(new Rect(Screen.width/2-Screen.width/7f, 6, Screen.width/30f, Screen.width/30f), BombTexture, ScaleMode.StretchToFill, true, 10.0F);
 			GUI.DrawTexture(new Rect(Screen.width/2-Screen.width/10.4f, 10, Screen.width/4.2f, Screen.height/20), BlackTexture, ScaleMode.ScaleAndCrop, true, 10.0F);
 			GUI.DrawTexture(new Rect(Screen.width/2-Screen.width/10.4f, 10, ScoresWidth, Screen.height/20), ScoresTexture, ScaleMode.ScaleAndCrop, true, 10.0F);
-			GUI.Label(new Rect(Screen.width/2-Screen.width/10.4f, 10, Screen.width/4.2f, Screen.height/20), score + " for " + 15000, qwe);
+			GUI.Label(new Rect(Screen.width/2-Screen.width/10.4f, 10, Screen.width/4.2f, Screen.height/20), score + " for " + 15000, progress_style);
 		}
 	}
 	
