@@ -1,6 +1,3 @@
-using System;
-
-
 using UnityEngine;
 using System.Collections;
 
@@ -66,7 +63,7 @@ public class Mission_Clone_meteor : MonoBehaviour {
 	
 	IEnumerator delay_shadow(){
 		
-		ds = UnityEngine.Random.Range(0.1f,0.7f);
+		ds = Random.Range(0.1f,0.7f);
 		
 		yield return new WaitForSeconds(ds);
 		
@@ -79,7 +76,7 @@ public class Mission_Clone_meteor : MonoBehaviour {
 	
 	IEnumerator delay_boss(){
 		
-		ds = UnityEngine.Random.Range(0.1f,0.7f);
+		ds = Random.Range(0.1f,0.7f);
 		
 		yield return new WaitForSeconds(ds);
 		
@@ -92,7 +89,7 @@ public class Mission_Clone_meteor : MonoBehaviour {
 	
 	IEnumerator delay_main_boss(){
 		
-		ds = UnityEngine.Random.Range(0.1f,0.7f);
+		ds = Random.Range(0.1f,0.7f);
 		
 		yield return new WaitForSeconds(ds);
 		
@@ -105,7 +102,7 @@ public class Mission_Clone_meteor : MonoBehaviour {
 	
 	IEnumerator delay_meteor(){
 		
-		ds = UnityEngine.Random.Range(0.1f,0.7f);
+		ds = Random.Range(0.1f,0.7f);
 		
 		yield return new WaitForSeconds(ds);
 		

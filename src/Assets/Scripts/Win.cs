@@ -33,7 +33,7 @@ public class Win : MonoBehaviour
 				
 				sum_action = Main_camera_script.gllvl + Main_camera_script.miss_count;
 		
-				accuracy = (float)Main_camera_script.gllvl / (float)sum_action;	
+				accuracy = (float)Main_camera_script.gllvl / sum_action;	
 		
 				accuracy = (int)(accuracy * 100);		
 				
